@@ -5,14 +5,12 @@ using System.IO;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using VIP音基.App;
 using VIP音基.MUSIC;
 using VIPYINJI.DA;
 using VIPyinji;
 using DevComponents.DotNetBar;
 using NAudio.Wave;
 using System.Drawing;
-using Vlc.DotNet.Core;
 
 namespace VIP音基
 {

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using VIPyinji;
-using VIPYINJI.BLL;
-using VIPYINJI.GetSet;
 using System.Net.NetworkInformation;
 
 namespace VIP音基

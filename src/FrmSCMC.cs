@@ -12,8 +12,6 @@ using System.IO;
 using System.Text;
 using System.Collections.Specialized;
 using System.Web.Script.Serialization;
-using Vlc.DotNet.Core;
-using Vlc.DotNet.Forms;
 using NAudio.Wave;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
-using Vlc.DotNet.Core;
-using Vlc.DotNet.Forms;
 
 namespace VIP音基
 {

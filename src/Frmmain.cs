@@ -5,10 +5,8 @@ using System.Data;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using NAudio.Wave;
-using VIPYINJI.BizRule;
 using System.Web;
 using System.Web.Configuration;
-using Vlc.DotNet.Forms;
 using VIPYINJI.DA;
 
 namespace VIP音基
@@ -256,6 +254,7 @@ namespace VIP音基
         private ButtonX buttonX2;
         private ButtonX BtnCreateClass;
         int CurPlayIndex = -1;
+        private static readonly char[] constant = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
        
 
         public Frmmain()
