@@ -27,14 +27,19 @@ namespace VipServer
                 expression = Clamp(100 * Math.Max(0, corr));
                 var up = Resample(u.Pitch, 50);
                 var rp = Resample(r.Pitch, 50);
+                // pitch: median semitone distance where both are voiced, weighted by how often the voicing agrees
                 var diffs = new List<double>();
+                int agree = 0;
                 for (int i = 0; i < 50; i++)
-                    if (!double.IsNaN(up[i]) && !double.IsNaN(rp[i])) diffs.Add(Math.Abs(up[i] - rp[i]));
+                {
+                    bool uv = !double.IsNaN(up[i]), rv = !double.IsNaN(rp[i]);
+                    if (uv == rv) agree++;
+                    if (uv && rv) diffs.Add(Math.Abs(up[i] - rp[i]));
+                }
                 if (diffs.Count > 0)
                 {
                     diffs.Sort();
-                    double median = diffs[diffs.Count / 2];
-                    pitch = Clamp(100 * Math.Exp(-median / 2.0) * diffs.Count / 50.0 + 0.0);
+                    pitch = Clamp(100 * Math.Exp(-diffs[diffs.Count / 2] / 2.0) * agree / 50.0);
                 }
                 tempo = Clamp(100 * Math.Min(u.Seconds, r.Seconds) / Math.Max(u.Seconds, r.Seconds));
                 timbre = Clamp(100 * Math.Min(u.Zcr, r.Zcr) / Math.Max(u.Zcr, r.Zcr));

@@ -111,7 +111,7 @@ namespace VipServer
             return null;
         }
 
-        public static string Html(string s) { return System.Net.WebUtility.HtmlEncode(s ?? ""); }
+        public static string Html(string s) { return (s ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;"); }
 
         /// <summary>Beat times in seconds as FrmBeat judges them: type 1 evenly spaced, 2 and 3 the sounded BeatJZ rows.</summary>
         float[] BeatTimes(string[] beat)

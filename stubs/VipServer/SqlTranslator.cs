@@ -362,7 +362,6 @@ namespace VipServer
                     continue;
                 }
                 var sb = new StringBuilder(col + " " + sqlType);
-                bool collate = false;
                 while (p < e)
                 {
                     if (t[p].Is("DEFAULT"))
@@ -380,7 +379,7 @@ namespace VipServer
                     else if (t[p].Is("CLUSTERED") || t[p].Is("NONCLUSTERED")) p++;
                     else { sb.Append(" " + Tx(t[p])); p++; }
                 }
-                if (sqlType == "TEXT" && !collate && !IsDateType(t[s + 1].Text)) sb.Append(" COLLATE NOCASE");
+                if (sqlType == "TEXT" && !IsDateType(t[s + 1].Text)) sb.Append(" COLLATE NOCASE");
                 outDefs.Add(sb.ToString());
             }
             return "CREATE TABLE " + name + " (" + string.Join(", ", outDefs) + ")";

@@ -96,6 +96,7 @@ namespace VipServer
         void ServeFile(HttpListenerContext ctx, string path)
         {
             string file = media.Resolve(path);
+            if (file != null && Path.GetExtension(file).Equals(".db", StringComparison.OrdinalIgnoreCase)) file = null;
             if (file == null || !File.Exists(file)) { Reply(ctx, 404, "text/html; charset=utf-8", "<html><body><h1>404</h1><p>" + Media.Html(path) + "</p></body></html>"); return; }
             string type;
             if (!Types.TryGetValue(Path.GetExtension(file), out type)) type = "application/octet-stream";
