@@ -20,7 +20,7 @@ namespace VIP音基
 		{
 			"优秀",
 			"良好",
-			"需努力"
+			"待提高"
 		};
 
 		private int iAudioID;

@@ -424,6 +424,7 @@ namespace VIP音基
                 {
                     // 播放结束，停止绘制
                     timer3.Enabled = false;
+                    timer1.Enabled = true;//开始答题计时
                     // 恢复显示纯压力图，不绘制红色红线
                     pictureBoxWaveform.Image = tempBitmap;
                     return;

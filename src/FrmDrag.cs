@@ -369,7 +369,12 @@ namespace VIP音基
 
         private void timer3_Tick(object sender, EventArgs e)
         {
-          
+            //音频播放完成后开始答题计时
+            if (!vlc_player_.IsPlaying())
+            {
+                timer3.Enabled = false;
+                timer1.Enabled = true;
+            }
         }
 
         /// <summary>

@@ -153,6 +153,7 @@ namespace VIP音基
 			this.textBoxX1.ScrollBars = ScrollBars.Vertical;
 			this.textBoxX1.Size = new Size(676, 120);
 			this.textBoxX1.TabIndex = 1;
+			this.textBoxX1.TabStop = false;
 			this.pictureBox1.BackColor = Color.White;
 			this.pictureBox1.Location = new Point(12, 164);
 			this.pictureBox1.Name = "pictureBox1";

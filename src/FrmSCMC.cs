@@ -600,8 +600,11 @@ namespace VIP音基
                             }
                         }
                         else {
-                            MessageBox.Show("录音保存失败！", "保存", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show("录音保存成功！", "保存", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
+                    }
+                    else {
+                        MessageBox.Show("录音保存失败！", "保存", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                                                         
                 }

@@ -350,12 +350,12 @@ namespace VIP音基
 		}
 		private void reflectionLabel4_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes");
+			OpenUrl("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes");
 		}
 
 		private void reflectionLabel3_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes");
+			OpenUrl("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes");
 		}
 
 		private void listViewEx_SelectedIndexChanged(object sender, EventArgs e)
@@ -405,6 +405,12 @@ namespace VIP音基
 		public static string GetIP()
 		{
 			return "114.114.114.114";						
+		}
+		// Mono on Linux no longer hands a URL to xdg-open itself (Process.Start(url) throws Win32Exception)
+		private static void OpenUrl(string url)
+		{
+			try { System.Diagnostics.Process.Start(url); }
+			catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\""); }
 		}
 		private void MyInfo_Click(object sender, EventArgs e)
 		{
@@ -539,7 +545,7 @@ namespace VIP音基
 			string SessionCode=GenerateRandom(10);
 			SqlServerDataBase SQLDB=new SqlServerDataBase();
 			if(SQLDB.Update("update UserSession set SessionCode='" + SessionCode + "' where UserID='" + (VIPyinji.Pubvaraint.UserName ?? "").Replace("'", "''") + "'",null))
-				System.Diagnostics.Process.Start(VIPyinji.Pubvaraint.ServerHttp+"/PersonInfo/ShowAnswer.aspx?UserID="+VIPyinji.Pubvaraint.UserID+"&LoginID="+VIPyinji.Pubvaraint.UserName+"&UserScoreID="+iUserScoreID.ToString()+"&ManageUser=1&SessionCode="+SessionCode);			
+				OpenUrl(VIPyinji.Pubvaraint.ServerHttp+"/PersonInfo/ShowAnswer.aspx?UserID="+VIPyinji.Pubvaraint.UserID+"&LoginID="+VIPyinji.Pubvaraint.UserName+"&UserScoreID="+iUserScoreID.ToString()+"&ManageUser=1&SessionCode="+SessionCode);			
 			return true;
 		}
 		private void listViewEx2_DoubleClick(object sender, EventArgs e)
@@ -571,7 +577,7 @@ namespace VIP音基
 			{
 				return;
 			}
-			System.Diagnostics.Process.Start(listViewEx3.SelectedItems[0].SubItems[5].Text);
+			OpenUrl(listViewEx3.SelectedItems[0].SubItems[5].Text);
 		}
 
 		private void listViewEx7_DoubleClick(object sender, EventArgs e)

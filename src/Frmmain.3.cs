@@ -490,8 +490,8 @@ namespace VIP音基
         {
             if (!vlc_player_.IsPlaying())
             {
-                PlayMp3();
                 timer1.Enabled = false;
+                PlayMp3();
             }
         }
 

@@ -48,7 +48,7 @@ namespace VIPYINJI.DA
             }
             catch (Exception ex)
             {
-                ErrorMessage = ex.Message;
+                ErrorMessage = Message(ex);
                 return null;
             }
         }
@@ -87,9 +87,23 @@ namespace VIPYINJI.DA
             }
             catch (Exception ex)
             {
-                ErrorMessage = ex.Message;
+                ErrorMessage = Message(ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The server's messages; Mono's SqlException.Message repeats them after a line break
+        /// </summary>
+        private static string Message(Exception ex)
+        {
+            SqlException sqlEx = ex as SqlException;
+            if (sqlEx == null || sqlEx.Errors.Count == 0)
+                return ex.Message;
+            string[] messages = new string[sqlEx.Errors.Count];
+            for (int i = 0; i < messages.Length; i++)
+                messages[i] = sqlEx.Errors[i].Message;
+            return string.Join(Environment.NewLine, messages);
         }
 
         private static SqlCommand CreateCommand(SqlConnection conn, string sql, SqlParameter[] parameters)

@@ -84,12 +84,6 @@ namespace VipServer
             return results;
         }
 
-        /// <summary>Runs a named procedure with ordered argument values (RPC by name).</summary>
-        public StatementResult CallProcedure(string name, List<object> args)
-        {
-            lock (Lock) return procedures.Call(name, args);
-        }
-
         static List<object> ProcArgs(string text, IDictionary<string, object> prms)
         {
             var list = new List<object>();
@@ -174,11 +168,8 @@ namespace VipServer
         {
             if (v == null || v is DBNull) return DBNull.Value;
             if (v is DateTime) return Stamp((DateTime)v);
-            if (v is DateTimeOffset) return Stamp(((DateTimeOffset)v).DateTime);
             if (v is bool) return (bool)v ? 1L : 0L;
             if (v is decimal) return (double)(decimal)v;
-            if (v is Guid) return v.ToString();
-            if (v is TimeSpan) return ((TimeSpan)v).ToString();
             return v;
         }
 

@@ -1,6 +1,6 @@
 // Stands in for SQL Server's T-SQL dialect: rewrites the T-SQL the program and the schema send
-// into SQLite SQL (ISNULL, GETDATE, NEWID, TOP n, DATEADD/DATEDIFF, CONVERT/CAST, dotted date
-// literals, IDENTITY columns, string '+', dbo. prefixes) and splits batches into statements.
+// into SQLite SQL (ISNULL, GETDATE, NEWID, TOP n, DATEADD, dotted date literals, IDENTITY
+// columns, string '+', dbo. prefixes) and splits batches into statements.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -214,7 +214,6 @@ namespace VipServer
                         next = stop;
                     }
                 }
-                if (piece == null && k.Kind == TokKind.Param && k.Text.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) piece = "last_insert_rowid()";
                 if (piece == null && k.IsP("+") && ((i > start && t[i - 1].Kind == TokKind.Str) || (next < end && t[next].Kind == TokKind.Str))) piece = "||";
                 if (piece == null) piece = Tx(k);
                 // "1order" and "3and" (a number glued to a keyword) are one token pair in T-SQL
@@ -226,20 +225,17 @@ namespace VipServer
             return sb.ToString();
         }
 
-        static string Unit(string part, out int factor)
+        static string Unit(string part)
         {
-            factor = 1;
             switch (part.ToLowerInvariant())
             {
                 case "year": case "yy": case "yyyy": return "years";
-                case "quarter": case "qq": case "q": factor = 3; return "months";
                 case "month": case "mm": case "m": return "months";
-                case "week": case "wk": case "ww": factor = 7; return "days";
-                case "day": case "dd": case "d": case "dayofyear": case "dy": case "y": case "weekday": case "dw": return "days";
+                case "day": case "dd": case "d": return "days";
                 case "hour": case "hh": return "hours";
                 case "minute": case "mi": case "n": return "minutes";
                 case "second": case "ss": case "s": return "seconds";
-                default: throw new ArgumentException("DATEADD/DATEDIFF part not supported: " + part);
+                default: throw new ArgumentException("DATEADD part not supported: " + part);
             }
         }
 
@@ -250,83 +246,10 @@ namespace VipServer
             switch (name)
             {
                 case "ISNULL": return "IFNULL(" + A(0) + ", " + A(1) + ")";
-                case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": return Now;
+                case "GETDATE": return Now;
                 case "NEWID": return "lower(hex(randomblob(16)))";
-                case "SCOPE_IDENTITY": case "IDENT_CURRENT": return "last_insert_rowid()";
-                case "LEN": return "length(" + A(0) + ")";
-                case "SUBSTRING": return "substr(" + A(0) + ", " + A(1) + ", " + A(2) + ")";
-                case "CHARINDEX": return "instr(" + A(1) + ", " + A(0) + ")";
-                case "YEAR": return "CAST(strftime('%Y', " + A(0) + ") AS INTEGER)";
-                case "MONTH": return "CAST(strftime('%m', " + A(0) + ") AS INTEGER)";
-                case "DAY": return "CAST(strftime('%d', " + A(0) + ") AS INTEGER)";
-                case "DATEADD":
-                {
-                    int f; string unit = Unit(t[a[0][0]].Text, out f);
-                    string n = f == 1 ? "(" + A(1) + ")" : "((" + A(1) + ") * " + f + ")";
-                    return "datetime(" + A(2) + ", " + n + " || ' " + unit + "')";
-                }
-                case "DATEDIFF":
-                {
-                    int f; string unit = Unit(t[a[0][0]].Text, out f);
-                    string x = A(1), y = A(2);
-                    switch (unit)
-                    {
-                        case "years": return "(CAST(strftime('%Y', " + y + ") AS INTEGER) - CAST(strftime('%Y', " + x + ") AS INTEGER))";
-                        case "months": return "((CAST(strftime('%Y', " + y + ") AS INTEGER) - CAST(strftime('%Y', " + x + ") AS INTEGER)) * 12 + CAST(strftime('%m', " + y + ") AS INTEGER) - CAST(strftime('%m', " + x + ") AS INTEGER)) / " + f;
-                        case "days": return "CAST(julianday(date(" + y + ")) - julianday(date(" + x + ")) AS INTEGER) / " + f;
-                        case "hours": return "CAST(round((julianday(" + y + ") - julianday(" + x + ")) * 24) AS INTEGER)";
-                        case "minutes": return "CAST(round((julianday(" + y + ") - julianday(" + x + ")) * 1440) AS INTEGER)";
-                        default: return "CAST(round((julianday(" + y + ") - julianday(" + x + ")) * 86400) AS INTEGER)";
-                    }
-                }
-                case "CAST":
-                {
-                    int asAt = -1, d = 0;
-                    for (int i = open + 1; i < close; i++)
-                    {
-                        if (t[i].IsP("(")) d++; else if (t[i].IsP(")")) d--;
-                        else if (d == 0 && t[i].Is("AS")) asAt = i;
-                    }
-                    if (asAt < 0) return null;
-                    return Cast(Expr(t, open + 1, asAt), t, asAt + 1, close, null);
-                }
-                case "CONVERT":
-                {
-                    string style = a.Count > 2 ? A(2).Trim() : null;
-                    return Cast(A(1), t, a[0][0], a[0][1], style);
-                }
+                case "DATEADD": return "datetime(" + A(2) + ", (" + A(1) + ") || ' " + Unit(t[a[0][0]].Text) + "')";
                 default: return null;
-            }
-        }
-
-        /// <summary>CAST/CONVERT of value x to the type in tokens [ts,te), with a CONVERT date style.</summary>
-        static string Cast(string x, List<Tok> t, int ts, int te, string style)
-        {
-            string type = t[ts].Text.ToLowerInvariant();
-            int len = -1;
-            if (ts + 2 < te && t[ts + 1].IsP("(") && t[ts + 2].Kind == TokKind.Num) len = int.Parse(t[ts + 2].Text);
-            switch (type)
-            {
-                case "datetime": case "datetime2": case "smalldatetime": return "datetime(" + x + ")";
-                case "date": return "date(" + x + ")";
-                case "int": case "bigint": case "smallint": case "tinyint": case "bit": return "CAST(" + x + " AS INTEGER)";
-                case "float": case "real": case "decimal": case "numeric": case "money": return "CAST(" + x + " AS REAL)";
-                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext":
-                {
-                    string fmt = null;
-                    switch (style)
-                    {
-                        case "20": case "120": case "21": case "121": fmt = "%Y-%m-%d %H:%M:%S"; break;
-                        case "23": fmt = "%Y-%m-%d"; break;
-                        case "102": fmt = "%Y.%m.%d"; break;
-                        case "111": fmt = "%Y/%m/%d"; break;
-                        case "112": fmt = "%Y%m%d"; break;
-                        case "8": case "108": fmt = "%H:%M:%S"; break;
-                    }
-                    string v = fmt != null ? "strftime('" + fmt + "', " + x + ")" : "CAST(" + x + " AS TEXT)";
-                    return len > 0 ? "substr(" + v + ", 1, " + len + ")" : v;
-                }
-                default: return "CAST(" + x + " AS " + type + ")";
             }
         }
 

@@ -220,8 +220,7 @@ namespace VipServer
                     for (int i = 2; i < values.Count; i++) prms[names[i]] = values[i];
                     WriteResults(w, engine.Execute(sql, prms), DONEINPROC, false);
                 }
-                else if (proc.StartsWith("#")) throw new SqlError("RPC procedure id " + proc.Substring(1) + " is not supported.");
-                else WriteResults(w, new List<StatementResult> { engine.CallProcedure(proc.Replace("dbo.", "").Trim('[', ']'), values) }, DONEINPROC, false);
+                else throw new SqlError("RPC " + proc + " is not supported.");
                 w.U8(0x79); w.U32(0); // RETURNSTATUS
                 w.Done(DONEPROC, 0, 0, 0);
             }
@@ -244,14 +243,10 @@ namespace VipServer
                 if (!(last && k == results.Count - 1)) status |= 0x0001;
                 if (r.Columns != null)
                 {
-                    var plp = new bool[r.Columns.Length];
-                    foreach (var row in r.Rows)
-                        for (int i = 0; i < row.Length; i++)
-                            if (row[i] != null && row[i].Length > 4000) plp[i] = true;
                     w.U8(0x81); w.U16(r.Columns.Length);
                     for (int i = 0; i < r.Columns.Length; i++)
                     {
-                        w.U32(0); w.U16(0x0001); w.U8(0xE7); w.U16(plp[i] ? 0xFFFF : 8000); w.Bytes(Collation);
+                        w.U32(0); w.U16(0x0001); w.U8(0xE7); w.U16(8000); w.Bytes(Collation);
                         w.BVarChar(r.Columns[i] ?? "");
                     }
                     foreach (var row in r.Rows)
@@ -259,15 +254,7 @@ namespace VipServer
                         w.U8(0xD1);
                         for (int i = 0; i < row.Length; i++)
                         {
-                            if (plp[i])
-                            {
-                                if (row[i] == null) { w.U32(0xFFFFFFFF); w.U32(0xFFFFFFFF); continue; }
-                                var b = Encoding.Unicode.GetBytes(row[i]);
-                                w.U32((uint)b.Length); w.U32(0);
-                                if (b.Length > 0) { w.U32((uint)b.Length); w.Bytes(b); }
-                                w.U32(0);
-                            }
-                            else if (row[i] == null) w.U16(0xFFFF);
+                            if (row[i] == null) w.U16(0xFFFF);
                             else { var b = Encoding.Unicode.GetBytes(row[i]); w.U16(b.Length); w.Bytes(b); }
                         }
                     }
@@ -328,26 +315,13 @@ namespace VipServer
 
         static readonly DateTime Epoch1900 = new DateTime(1900, 1, 1);
 
+        /// <summary>The nullable types SqlClient sends for the values callers pass (int, bool, double, decimal, DateTime, string).</summary>
         public object TypedValue()
         {
             byte t = U8();
             switch (t)
             {
-                // fixed-length types
-                case 0x1F: return null;
-                case 0x30: return (long)U8();
-                case 0x32: return U8() != 0;
-                case 0x34: return (long)BitConverter.ToInt16(Take(2), 0);
-                case 0x38: return (long)BitConverter.ToInt32(Take(4), 0);
-                case 0x7F: return BitConverter.ToInt64(Take(8), 0);
-                case 0x3B: return (double)BitConverter.ToSingle(Take(4), 0);
-                case 0x3E: return BitConverter.ToDouble(Take(8), 0);
-                case 0x3D: return DateTimeValue(Take(8));
-                case 0x3A: return DateTimeValue(Take(4));
-                case 0x3C: return MoneyValue(Take(8));
-                case 0x7A: return MoneyValue(Take(4));
-                // nullable fixed-length: max length byte, then length byte and value
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:
+                case 0x26: case 0x68: case 0x6D: case 0x6F: // intn, bitn, floatn, datetimen: max length, then length and value
                 {
                     U8();
                     int n = U8();
@@ -358,9 +332,7 @@ namespace VipServer
                         case 0x26: return n == 1 ? v[0] : n == 2 ? BitConverter.ToInt16(v, 0) : n == 4 ? BitConverter.ToInt32(v, 0) : BitConverter.ToInt64(v, 0);
                         case 0x68: return v[0] != 0;
                         case 0x6D: return n == 4 ? (double)BitConverter.ToSingle(v, 0) : BitConverter.ToDouble(v, 0);
-                        case 0x6F: return DateTimeValue(v);
-                        case 0x6E: return MoneyValue(v);
-                        default: return new Guid(v);
+                        default: return Epoch1900.AddDays(BitConverter.ToInt32(v, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(v, 4) * 10.0 / 3.0));
                     }
                 }
                 case 0x6A: case 0x6C: // decimal, numeric
@@ -375,48 +347,15 @@ namespace VipServer
                     for (int i = 0; i < scale; i++) d /= 10m;
                     return positive ? d : -d;
                 }
-                case 0x28: // date
-                {
-                    int n = U8();
-                    if (n == 0) return null;
-                    return new DateTime(1, 1, 1).AddDays(Day3(Take(3)));
-                }
-                case 0x29: case 0x2A: case 0x2B: // time, datetime2, datetimeoffset
-                {
-                    int scale = U8();
-                    int n = U8();
-                    if (n == 0) return null;
-                    var v = Take(n);
-                    int tl = scale <= 2 ? 3 : scale <= 4 ? 4 : 5;
-                    long ticks = 0;
-                    for (int i = tl - 1; i >= 0; i--) ticks = (ticks << 8) | v[i];
-                    for (int i = scale; i < 7; i++) ticks *= 10;
-                    var time = TimeSpan.FromTicks(ticks);
-                    if (t == 0x29) return time;
-                    var d = new DateTime(1, 1, 1).AddDays(Day3(new[] { v[tl], v[tl + 1], v[tl + 2] })).Add(time);
-                    if (t == 0x2B) d = d.AddMinutes(BitConverter.ToInt16(v, tl + 3));
-                    return d;
-                }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: // (n)(var)char, (var)binary
+                case 0xE7: case 0xA7: // nvarchar, varchar
                 {
                     int max = U16();
-                    if (t != 0xA5 && t != 0xAD) Take(5);
+                    Take(5);
                     byte[] data;
                     if (max == 0xFFFF) data = Plp();
                     else { int n = U16(); data = n == 0xFFFF ? null : Take(n); }
                     if (data == null) return null;
-                    if (t == 0xE7 || t == 0xEF) return Encoding.Unicode.GetString(data);
-                    if (t == 0xA7 || t == 0xAF) return Encoding.GetEncoding(1252).GetString(data);
-                    return data;
-                }
-                case 0x63: case 0x23: case 0x22: // ntext, text, image: max length, collation, then u32 length
-                {
-                    U32();
-                    if (t != 0x22) Take(5);
-                    uint n = U32();
-                    if (n == 0xFFFFFFFF) return null;
-                    var data = Take((int)n);
-                    return t == 0x63 ? Encoding.Unicode.GetString(data) : t == 0x23 ? (object)Encoding.GetEncoding(1252).GetString(data) : data;
+                    return t == 0xE7 ? Encoding.Unicode.GetString(data) : Encoding.GetEncoding(1252).GetString(data);
                 }
                 default:
                     throw new SqlError("Parameter type 0x" + t.ToString("X2") + " is not supported.");
@@ -435,22 +374,6 @@ namespace VipServer
                 ms.Write(Take(n), 0, n);
             }
             return ms.ToArray();
-        }
-
-        static int Day3(byte[] v) { return v[0] | (v[1] << 8) | (v[2] << 16); }
-
-        static DateTime DateTimeValue(byte[] v)
-        {
-            if (v.Length == 4) return Epoch1900.AddDays(BitConverter.ToUInt16(v, 0)).AddMinutes(BitConverter.ToUInt16(v, 2));
-            int days = BitConverter.ToInt32(v, 0);
-            uint ticks300 = BitConverter.ToUInt32(v, 4);
-            return Epoch1900.AddDays(days).AddMilliseconds(Math.Round(ticks300 * 10.0 / 3.0));
-        }
-
-        static decimal MoneyValue(byte[] v)
-        {
-            long raw = v.Length == 4 ? BitConverter.ToInt32(v, 0) : ((long)BitConverter.ToInt32(v, 0) << 32) | BitConverter.ToUInt32(v, 4);
-            return raw / 10000m;
         }
     }
 }
