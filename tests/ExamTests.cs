@@ -93,10 +93,31 @@ namespace VIPyinji.Tests
             return shown;
         }
 
+        /// <summary>
+        /// Runs the steps on a dialog as it opens. A failure inside would be swallowed by the message loop and
+        /// leave the dialog open, so it is kept for the test and the dialog closed (answering its question).
+        /// </summary>
+        private static Dialogs Answering(List<Exception> errors, Action<Dialogs, Form> steps)
+        {
+            var dialogs = new Dialogs();
+            dialogs.OnForm = form =>
+            {
+                try { steps(dialogs, form); }
+                catch (Exception ex)
+                {
+                    errors.Add(ex);
+                    dialogs.Answer = DialogResult.OK;
+                    if (!form.IsDisposed) form.Close();
+                }
+            };
+            return dialogs;
+        }
+
         [Fact]
         public void ExamIsTakenFromItsListMarkedAndRecorded()
         {
             string login = NewStudent();
+            var errors = new List<Exception>();
             var seen = new List<string>();
             string submitted = null, scoreId = null;
             bool examListedAfter = true, recordListed = false;
@@ -106,9 +127,7 @@ namespace VIPyinji.Tests
                 ListViewEx exams = Ui.Field<ListViewEx>(main, "listViewEx");
                 Assert.True(Lists(exams, 6, "1"));
                 Select(exams, "1");
-                using (var dialogs = new Dialogs())
-                {
-                    dialogs.OnForm = form =>
+                using (Answering(errors, (dialogs, form) =>
                     {
                         if (form is FrmSubmit) { submitted = Submitted(form); return; }
                         var tabs = Ui.Field<DevComponents.DotNetBar.TabControl>(form, "tabControl1");
@@ -125,13 +144,17 @@ namespace VIPyinji.Tests
                             seen.Add(tabs.SelectedTabIndex + ":" + Ui.Field<CheckBoxX>(form, "CKA").CheckBoxStyle);
                             Answer(form, boxes);
                         }
-                    };
+                    }))
+                {
                     Ui.Call(main, "listViewEx_DoubleClick");
                 }
-                examListedAfter = Lists(exams, 6, "1");
                 recordListed = Lists(Ui.Field<ListViewEx>(main, "listViewEx2"), 1, "乐理基础测验");
                 main.Close();
+                main = Start(login);   // the lists load as the main window opens
+                examListedAfter = Lists(Ui.Field<ListViewEx>(main, "listViewEx"), 6, "1");
+                main.Close();
             });
+            Assert.Empty(errors);
             Assert.Equal("playing:True,timer:False", seen[0]);
             Assert.Equal("played:True,timer:True", seen[1]);
             // four choice questions (27 radio, 28 check boxes), then singing, beat and drag in their tabs
@@ -148,6 +171,7 @@ namespace VIPyinji.Tests
         public void PracticeChecksAnswersExplainsRedoesAndSubmits()
         {
             string login = NewStudent();
+            var errors = new List<Exception>();
             string submitted = null, scoreId = null, parse = null;
             bool redoCleared = false, parsePlayed = false, practiceListedAfter = false;
             string topRecord = null;
@@ -157,9 +181,7 @@ namespace VIPyinji.Tests
                 Frmmain main = Start(login);
                 ListViewEx practices = Ui.Field<ListViewEx>(main, "listViewEx1");
                 Select(practices, "2");
-                using (var dialogs = new Dialogs())
-                {
-                    dialogs.OnForm = form =>
+                using (Dialogs all = Answering(errors, (dialogs, form) =>
                     {
                         if (form is FrmSubmit) { submitted = Submitted(form); return; }
                         if (form is FrmParse)
@@ -182,15 +204,17 @@ namespace VIPyinji.Tests
                         messages.AddRange(dialogs.Messages.Skip(before));
                         Answer(form, "D");
                         Answer(form, "AC");
-                    };
+                    }))
+                {
                     Ui.Call(main, "listViewEx1_DoubleClick");
-                    messages.Insert(0, dialogs.Messages.Count.ToString());
+                    messages.Insert(0, all.Messages.Count.ToString());
                 }
                 practiceListedAfter = Lists(practices, 6, "2");
                 ListViewEx records = Ui.Field<ListViewEx>(main, "listViewEx2");
                 topRecord = records.Items[0].SubItems[1].Text + "/" + records.Items[0].SubItems[4].Text + "/" + records.Items[0].SubItems[5].Text;
                 main.Close();
             });
+            Assert.Empty(errors);
             Assert.Equal("高音谱号的中心圈在第二线，确定该线为g1，因此称为G谱号。|" + Pubvaraint.ServerHttp + "//../upfile/img/p5.png", parse);
             Assert.True(parsePlayed);
             Assert.True(redoCleared);
@@ -227,10 +251,10 @@ namespace VIPyinji.Tests
             Ui.Run(() =>
             {
                 LogIn(login);
+                Form form = exam ? (Form)new FrmExamEX(int.Parse(paper), int.Parse(scoreId)) : new FrmExam(int.Parse(paper), int.Parse(scoreId), 2, 0);
+                form.Show();
                 using (var dialogs = new Dialogs { Answer = DialogResult.OK })
                 {
-                    Form form = exam ? (Form)new FrmExamEX(int.Parse(paper), int.Parse(scoreId)) : new FrmExam(int.Parse(paper), int.Parse(scoreId), 2, 0);
-                    form.Show();
                     if (question == 2) Answer(form, "A");
                     Tick(form, boxes);
                     if (timeOut)
@@ -257,6 +281,7 @@ namespace VIPyinji.Tests
         public void ClosingAnExamEarlyAsksAndSaves()
         {
             string login = NewStudent();
+            var errors = new List<Exception>();
             string scoreId = null;
             bool stayedOpen = false, examListedAfter = true;
             string record = null;
@@ -266,9 +291,7 @@ namespace VIPyinji.Tests
                 Frmmain main = Start(login);
                 ListViewEx exams = Ui.Field<ListViewEx>(main, "listViewEx");
                 Select(exams, "1");
-                using (var dialogs = new Dialogs())
-                {
-                    dialogs.OnForm = form =>
+                using (Dialogs all = Answering(errors, (dialogs, form) =>
                     {
                         scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Id(login));
                         Answer(form, "A");
@@ -278,15 +301,19 @@ namespace VIPyinji.Tests
                         stayedOpen = form.Visible && BackEnd.Scalar("select ExamState from UserScore where UserScoreID=" + scoreId) == "0";
                         dialogs.Answer = DialogResult.OK;
                         form.Close();
-                    };
+                    }))
+                {
                     Ui.Call(main, "listViewEx_DoubleClick");
-                    messages.AddRange(dialogs.Messages);
+                    messages.AddRange(all.Messages);
                 }
-                examListedAfter = Lists(exams, 6, "1");
                 ListViewEx records = Ui.Field<ListViewEx>(main, "listViewEx2");
                 record = records.Items[0].SubItems[1].Text + "/" + records.Items[0].SubItems[4].Text + "/" + records.Items[0].SubItems[5].Text;
                 main.Close();
+                main = Start(login);
+                examListedAfter = Lists(Ui.Field<ListViewEx>(main, "listViewEx"), 6, "1");
+                main.Close();
             });
+            Assert.Empty(errors);
             Assert.Equal(2, messages.Count(m => m.Contains("试卷还未做完提交")));
             Assert.True(stayedOpen);
             Assert.Equal("1/25/0", Score(scoreId));
