@@ -184,7 +184,7 @@ namespace VIPyinji.Tests
                     Assert.Equal("1", Ui.Field<LabelX>(f, "LBBeatRightCount").Text);
                     Assert.Equal("1", Ui.Field<LabelX>(f, "LBBeatErrorCount").Text);
                     Assert.Equal("2/8", Ui.Field<LabelX>(f, "LBBeatCount").Text);
-                    Ui.Pump(100);
+                    Ui.Pump(600);   // hits reach the screen on the tick after the one that draws them
                     var shown = (Bitmap)wave.Image;
                     Assert.True(Count(shown, Color.Red) >= 2, "progress line or wrong hit missing");
                     Assert.True(Count(shown, Color.Blue) >= 1, "right hit missing");
