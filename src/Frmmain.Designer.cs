@@ -956,6 +956,7 @@ namespace VIP音基
             this.BtnCreateClass.Size = new System.Drawing.Size(90, 23);
             this.BtnCreateClass.TabIndex = 1;
             this.BtnCreateClass.Text = "创建班级";
+            this.BtnCreateClass.Visible = false;
             this.BtnCreateClass.Click += new System.EventHandler(this.BtnCreateClass_Click);
             this.BtnExitClass.Location = new System.Drawing.Point(540, 6);
             this.BtnExitClass.Name = "BtnExitClass";

@@ -131,6 +131,7 @@ namespace VIPyinji.Tests
                     {
                         if (form is FrmSubmit) { submitted = Submitted(form); return; }
                         var tabs = Ui.Field<DevComponents.DotNetBar.TabControl>(form, "tabControl1");
+                        Func<string> style = () => tabs.SelectedTabIndex == 0 ? ":" + Ui.Field<CheckBoxX>(form, "CKA").CheckBoxStyle : "";
                         var timer1 = Ui.Field<Timer>(form, "timer1");
                         var vlc = Ui.Field<VlcPlayer>(form, "vlc_player_");
                         // question 1 plays its audio first; the answer time runs only after it ends
@@ -141,7 +142,7 @@ namespace VIPyinji.Tests
                         scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Id(login));
                         foreach (string boxes in new[] { "A", "AB", "DB", "AB", "", "", "" })
                         {
-                            seen.Add(tabs.SelectedTabIndex + ":" + Ui.Field<CheckBoxX>(form, "CKA").CheckBoxStyle);
+                            seen.Add(tabs.SelectedTabIndex + style());
                             Answer(form, boxes);
                         }
                     }))
@@ -158,7 +159,7 @@ namespace VIPyinji.Tests
             Assert.Equal("playing:True,timer:False", seen[0]);
             Assert.Equal("played:True,timer:True", seen[1]);
             // four choice questions (27 radio, 28 check boxes), then singing, beat and drag in their tabs
-            Assert.Equal(new[] { "0:RadioButton", "0:CheckBox", "0:RadioButton", "0:CheckBox", "1:RadioButton", "2:RadioButton", "3:RadioButton" }, seen.Skip(2));
+            Assert.Equal(new[] { "0:RadioButton", "0:CheckBox", "0:RadioButton", "0:CheckBox", "1", "2", "3" }, seen.Skip(2));
             // radio buttons: D then B leaves B; multiple AB against AC is wrong
             Assert.Equal("A:25|AB:0|B:25|AB:25|:0|:0|:0", Answers(scoreId));
             Assert.Equal("1/75/1", Score(scoreId));
@@ -180,6 +181,7 @@ namespace VIPyinji.Tests
             {
                 Frmmain main = Start(login);
                 ListViewEx practices = Ui.Field<ListViewEx>(main, "listViewEx1");
+                Assert.True(Lists(practices, 6, "2"));
                 Select(practices, "2");
                 using (Dialogs all = Answering(errors, (dialogs, form) =>
                     {
@@ -208,6 +210,7 @@ namespace VIPyinji.Tests
                 {
                     Ui.Call(main, "listViewEx1_DoubleClick");
                     messages.Insert(0, all.Messages.Count.ToString());
+                    Assert.True(scoreId != null, string.Join(";", all.Messages) + ";" + string.Join(";", errors));
                 }
                 practiceListedAfter = Lists(practices, 6, "2");
                 ListViewEx records = Ui.Field<ListViewEx>(main, "listViewEx2");

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using System.Configuration;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
@@ -14,19 +12,6 @@ namespace VIPyinji.Tests
     public class RegisterTests
     {
         private static int serial_;
-
-        /// <summary>
-        /// Under Mono the first SOAP proxy swaps in System.Web's configuration system, which reads the
-        /// entry exe's config (fine for VIPyinji.exe) but not this test assembly's config: let the
-        /// program's proxy make that one-time swap here, then put the test assembly's config back.
-        /// </summary>
-        static RegisterTests()
-        {
-            FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object own = system.GetValue(null);
-            try { Activator.CreateInstance(Type.GetType("WXWebservice.WXWebservice, VIPyinji")); } catch { }
-            system.SetValue(null, own);
-        }
 
         private static string Unique()
         {

@@ -31,6 +31,13 @@ namespace VIPyinji.Tests
                 {
                     return;
                 }
+                // Under Mono the first SOAP proxy swaps in System.Web's configuration system, which reads the
+                // entry exe's config but not this test assembly's: let the program's proxy make that one-time
+                // swap here, then put the test assembly's configuration back.
+                FieldInfo system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+                object own = system.GetValue(null);
+                try { new WXWebservice.WXWebservice(); } catch { }
+                system.SetValue(null, own);
                 DataDir = Path.Combine(Path.GetTempPath(), "vipyinji-tests-" + Process.GetCurrentProcess().Id);
                 string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VipServer.exe");
                 var info = new ProcessStartInfo("mono", "\"" + exe + "\" --data \"" + DataDir + "\"")
