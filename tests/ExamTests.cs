@@ -182,6 +182,8 @@ namespace VIPyinji.Tests
                 Frmmain main = Start(login);
                 ListViewEx practices = Ui.Field<ListViewEx>(main, "listViewEx1");
                 Assert.True(Lists(practices, 6, "2"));
+                Ui.Field<SuperTabControl>(main, "superTabControl1").SelectedTabIndex = 1;   // the practice tab, as a user clicks it
+                Ui.Pump(200);
                 Select(practices, "2");
                 using (Dialogs all = Answering(errors, (dialogs, form) =>
                     {
