@@ -368,6 +368,7 @@ namespace VIP音基
                 mp.FileName = this.CerMp3Url;
                 mp.play();
                 this.timer3.Enabled = true;
+                this.timer4.Enabled = true;
                 this.timer2.Enabled = false;
             }
         }
