@@ -13,59 +13,14 @@ namespace VIPyinji.Tests
 {
     public class ClassTests
     {
-        private static int seq_;
-
         /// <summary>A paid account of the test's own, so that no test depends on another's leftovers.</summary>
-        private static string NewAccount(string prefix)
-        {
-            BackEnd.Start();
-            string login = prefix + DateTime.Now.ToString("HHmmssfff") + (++seq_);
-            BackEnd.Execute("insert into UserInfo (LoginID, UserName, UserPwd, ForWardDay, AfterDay, DeptID, UserType, UserState, AudioTeachFlag, OpenLessonFlag, LessonFlag)"
-                + " values ('" + login + "', '" + login + "', '123456', GETDATE(), DATEADD(year, 1, GETDATE()), 1, 2, 1, 0, 0, 0)");
-            return login;
-        }
-
-        private static string Id(string login)
-        {
-            return BackEnd.Scalar("select UserID from UserInfo where LoginID='" + login + "'");
-        }
-
-        /// <summary>A teacher with a class of its own (made by the server's procedure) and one student in it.</summary>
-        private static string NewClass(out string student)
-        {
-            string teacher = NewAccount("t");
-            string classId = BackEnd.Scalar("EXEC PRO_CreateClass " + Id(teacher));
-            student = NewAccount("s");
-            BackEnd.Execute("insert into ClassUser (ClassID, UserID, AdminFlag, CreateTime) values (" + classId + ", " + Id(student) + ", 0, GETDATE())");
-            return teacher;
-        }
-
         /// <summary>A paper the student has finished (CreatePaperEX, then marked finished), started daysAgo days ago.</summary>
         private static string FinishedPaper(string student, int daysAgo, int examState = 1)
         {
-            string id = BackEnd.Scalar("CreatePaperEX " + Id(student) + ",2,0,'127.0.0.1'");
+            string id = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(student) + ",2,0,'127.0.0.1'");
             BackEnd.Execute("update UserScore set ExamState=" + examState + ", StartTime=DATEADD(day, -" + daysAgo + ", GETDATE()), EndTime=DATEADD(day, -" + daysAgo
                 + ", GETDATE()), TotalMark=80, PassState=1 where UserScoreID=" + id);
             return id;
-        }
-
-        /// <summary>Starts the program as a user does: FrmLogin, then the main window (on the UI thread).</summary>
-        private static Frmmain Start(string login)
-        {
-            Pubvaraint.ClassID = "-1";
-            Pubvaraint.ClassTeachFlag = "";
-            using (var form = new FrmLogin())
-            using (new Dialogs())
-            {
-                form.Show();
-                Ui.Field<TextBoxX>(form, "TxtLoginID").Text = login;
-                Ui.Field<TextBoxX>(form, "TxtPassword").Text = "123456";
-                Ui.Call(form, "BtnLogin_Click");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-            var main = new Frmmain();
-            main.Show();
-            return main;
         }
 
         /// <summary>Answers FrmAddClass / FrmAddClassUser: types the name and presses the first button.</summary>
@@ -105,27 +60,13 @@ namespace VIPyinji.Tests
             foreach (ListViewItem li in list.Items) li.Selected = li.SubItems[sub].Text == text;
         }
 
-        /// <summary>Puts a recording xdg-open first on PATH (Mono opens URLs with it); answers the file it appends to.</summary>
-        private static string CatchUrls()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "class-xdg-" + Process.GetCurrentProcess().Id);
-            Directory.CreateDirectory(dir);
-            string log = Path.Combine(dir, "urls.txt");
-            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
-            Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
-            File.Delete(log);
-            string path = Environment.GetEnvironmentVariable("PATH");
-            if (!path.StartsWith(dir)) Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
-            return log;
-        }
-
         [Fact]
         public void TeacherCreatesClass()
         {
-            string teacher = NewAccount("t");
+            string teacher = Accounts.New("t");
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 Assert.True(Shown(main, "BtnCreateClass") && Shown(main, "BtnInClass"));
                 Assert.False(Shown(main, "BtnAddUser") || Shown(main, "BtnExitClass"));
                 using (var dialogs = new Dialogs())
@@ -133,8 +74,8 @@ namespace VIPyinji.Tests
                     Ui.Call(main, "BtnCreateClass_Click");
                     Assert.Contains("创建班级成功", dialogs.Last);
                 }
-                string classId = BackEnd.Scalar("select ClassID from class where AdminUserID=" + Id(teacher));
-                Assert.Equal("1", BackEnd.Scalar("select AdminFlag from ClassUser where ClassID=" + classId + " and UserID=" + Id(teacher)));
+                string classId = BackEnd.Scalar("select ClassID from class where AdminUserID=" + Accounts.Id(teacher));
+                Assert.Equal("1", BackEnd.Scalar("select AdminFlag from ClassUser where ClassID=" + classId + " and UserID=" + Accounts.Id(teacher)));
                 Assert.Equal(classId, Pubvaraint.ClassID);
                 Assert.Equal("1", Pubvaraint.ClassTeachFlag);
                 Assert.True(Shown(main, "BtnAddUser") && Shown(main, "BtnDelUser"));
@@ -148,18 +89,18 @@ namespace VIPyinji.Tests
         public void TeacherAddsStudentByNameAndRemovesIt()
         {
             string student;
-            string teacher = NewClass(out student);
-            BackEnd.Execute("delete from ClassUser where UserID=" + Id(student));
+            string teacher = Accounts.NewClass(out student);
+            BackEnd.Execute("delete from ClassUser where UserID=" + Accounts.Id(student));
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 var members = Ui.Field<ListViewEx>(main, "listViewEx4");
                 using (var dialogs = Answering(student))
                 {
                     Ui.Call(main, "BtnAddUser_Click");
                     Assert.Contains("成功加入班级", dialogs.Last);
                 }
-                Assert.Equal(Pubvaraint.ClassID, BackEnd.Scalar("select ClassID from ClassUser where AdminFlag=0 and UserID=" + Id(student)));
+                Assert.Equal(Pubvaraint.ClassID, BackEnd.Scalar("select ClassID from ClassUser where AdminFlag=0 and UserID=" + Accounts.Id(student)));
                 Assert.Contains(student + "|", Column(members, 2));
                 Assert.Equal(2, members.Items.Count);
 
@@ -173,10 +114,10 @@ namespace VIPyinji.Tests
                     Ui.Call(main, "BtnDelUser_Click");
                     Assert.Contains("成功删除", dialogs.Last);
                 }
-                Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Id(student)));
-                Assert.NotNull(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Id(teacher)));
+                Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Accounts.Id(student)));
+                Assert.NotNull(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Accounts.Id(teacher)));
                 Assert.Equal(teacher + "|", Column(members, 2));
-                Assert.Equal(BackEnd.Scalar("select ClassID from class where AdminUserID=" + Id(teacher)), Pubvaraint.ClassID);
+                Assert.Equal(BackEnd.Scalar("select ClassID from class where AdminUserID=" + Accounts.Id(teacher)), Pubvaraint.ClassID);
                 main.Close();
             });
         }
@@ -185,11 +126,11 @@ namespace VIPyinji.Tests
         public void StudentJoinsByTeacherNameAndLeaves()
         {
             string other;
-            string teacher = NewClass(out other);
-            string student = NewAccount("s");
+            string teacher = Accounts.NewClass(out other);
+            string student = Accounts.New("s");
             Ui.Run(() =>
             {
-                Frmmain main = Start(student);
+                Frmmain main = Accounts.OpenMain(student);
                 Assert.True(Shown(main, "BtnInClass"));
                 Assert.False(Shown(main, "BtnExitClass"));
                 using (var dialogs = Answering(teacher))
@@ -197,8 +138,8 @@ namespace VIPyinji.Tests
                     Ui.Call(main, "BtnInClass_Click");
                     Assert.Contains("成功加入该老师的班级", dialogs.Last);
                 }
-                string classId = BackEnd.Scalar("select ClassID from class where AdminUserID=" + Id(teacher));
-                Assert.Equal("0", BackEnd.Scalar("select AdminFlag from ClassUser where ClassID=" + classId + " and UserID=" + Id(student)));
+                string classId = BackEnd.Scalar("select ClassID from class where AdminUserID=" + Accounts.Id(teacher));
+                Assert.Equal("0", BackEnd.Scalar("select AdminFlag from ClassUser where ClassID=" + classId + " and UserID=" + Accounts.Id(student)));
                 Assert.Equal(classId, Pubvaraint.ClassID);
                 Assert.True(Shown(main, "BtnExitClass"));
                 Assert.False(Shown(main, "BtnInClass") || Shown(main, "BtnAddUser"));
@@ -209,7 +150,7 @@ namespace VIPyinji.Tests
                     Ui.Call(main, "BtnExitClass_Click");
                     Assert.Contains("退出了该班级", dialogs.Last);
                 }
-                Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Id(student)));
+                Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Accounts.Id(student)));
                 Assert.Equal("-1", Pubvaraint.ClassID);
                 Assert.True(Shown(main, "BtnInClass"));
                 Assert.False(Shown(main, "BtnExitClass"));
@@ -222,12 +163,13 @@ namespace VIPyinji.Tests
         public void TeacherSeesClassScoreAndOpensAnswerSheet()
         {
             string student;
-            string teacher = NewClass(out student);
+            string teacher = Accounts.NewClass(out student);
             string scoreId = FinishedPaper(student, 0);
-            string log = CatchUrls();
+            Browser.Install();
+            Browser.Opened();
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 var scores = Ui.Field<ListViewEx>(main, "listViewEx14");
                 Ui.Field<TextBoxX>(main, "TxtUser").Text = student;
                 Ui.Call(main, "buttonX3_Click");
@@ -242,9 +184,10 @@ namespace VIPyinji.Tests
                 Ui.Call(main, "listViewEx14_DoubleClick");
                 main.Close();
             });
+            string[] opened = new string[0];
             var sw = Stopwatch.StartNew();
-            while (!File.Exists(log) && sw.ElapsedMilliseconds < 10000) System.Threading.Thread.Sleep(100);
-            string url = File.ReadAllText(log).Trim();
+            while (opened.Length == 0 && sw.ElapsedMilliseconds < 10000) { System.Threading.Thread.Sleep(100); opened = Browser.Opened(); }
+            string url = Assert.Single(opened);
             Assert.Contains("UserScoreID=" + scoreId, url);
             string page = new WebClient { Encoding = Encoding.UTF8 }.DownloadString(url);
             Assert.Contains(student, page);
@@ -262,15 +205,15 @@ namespace VIPyinji.Tests
         public void ClassScoreQueryRules(string kind, int expected)
         {
             string student;
-            string teacher = NewClass(out student);
+            string teacher = Accounts.NewClass(out student);
             FinishedPaper(student, kind.StartsWith("range") ? 2 : 0, kind == "unfinished" ? 0 : 1);
             if (kind == "not in the class")
             {
-                BackEnd.Execute("delete from ClassUser where UserID=" + Id(student));
+                BackEnd.Execute("delete from ClassUser where UserID=" + Accounts.Id(student));
             }
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 Ui.Field<TextBoxX>(main, "TxtUser").Text = kind == "other name" ? "zz" + student : student.Substring(1);
                 if (kind.StartsWith("range"))
                 {
@@ -290,11 +233,11 @@ namespace VIPyinji.Tests
         [InlineData("{no class}", "还没有创建班级")]
         public void JoinRefusals(string name, string expected)
         {
-            string student = NewAccount("s");
-            if (name == "{no class}") name = NewAccount("t");
+            string student = Accounts.New("s");
+            if (name == "{no class}") name = Accounts.New("t");
             Ui.Run(() =>
             {
-                Frmmain main = Start(student);
+                Frmmain main = Accounts.OpenMain(student);
                 using (var dialogs = Answering(name))
                 {
                     Ui.Call(main, "BtnInClass_Click");
@@ -303,7 +246,7 @@ namespace VIPyinji.Tests
                 Assert.True(Shown(main, "BtnInClass"));
                 main.Close();
             });
-            Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Id(student)));
+            Assert.Null(BackEnd.Scalar("select ClassID from ClassUser where UserID=" + Accounts.Id(student)));
         }
 
         /// <summary>Adding a student is refused for an empty name, an unknown account and a student already in a class.</summary>
@@ -314,10 +257,10 @@ namespace VIPyinji.Tests
         public void AddStudentRefusals(string name, string expected)
         {
             string student;
-            string teacher = NewClass(out student);
+            string teacher = Accounts.NewClass(out student);
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 using (var dialogs = Answering(name))
                 {
                     Ui.Call(main, "BtnAddUser_Click");
@@ -326,7 +269,7 @@ namespace VIPyinji.Tests
                 Assert.Equal(2, Ui.Field<ListViewEx>(main, "listViewEx4").Items.Count);
                 main.Close();
             });
-            Assert.Equal("2", BackEnd.Scalar("select count(*) from ClassUser where ClassID=" + BackEnd.Scalar("select ClassID from class where AdminUserID=" + Id(teacher))));
+            Assert.Equal("2", BackEnd.Scalar("select count(*) from ClassUser where ClassID=" + BackEnd.Scalar("select ClassID from class where AdminUserID=" + Accounts.Id(teacher))));
             Assert.Equal("1", BackEnd.Scalar("select ClassID from ClassUser where UserID=3"));
         }
 
@@ -334,12 +277,13 @@ namespace VIPyinji.Tests
         public void StudentIsRefusedTheAnswerSheet()
         {
             string student;
-            NewClass(out student);
+            Accounts.NewClass(out student);
             FinishedPaper(student, 0);
-            string log = CatchUrls();
+            Browser.Install();
+            Browser.Opened();
             Ui.Run(() =>
             {
-                Frmmain main = Start(student);
+                Frmmain main = Accounts.OpenMain(student);
                 var scores = Ui.Field<ListViewEx>(main, "listViewEx14");
                 Assert.Equal(1, scores.Items.Count);
                 Open(main, 1);
@@ -352,7 +296,7 @@ namespace VIPyinji.Tests
                 main.Close();
             });
             System.Threading.Thread.Sleep(1000);
-            Assert.False(File.Exists(log));
+            Assert.Empty(Browser.Opened());
         }
     }
 }

@@ -22,30 +22,14 @@ namespace VIPyinji.Tests
             return login;
         }
 
-        private static string UserId(string login)
-        {
-            return BackEnd.Scalar("select UserID from UserInfo where LoginID='" + login + "'");
-        }
-
         /// <summary>Logs in through FrmLogin, then opens the main window as Program.Main does and runs the test on it.</summary>
         private static void InMain(string login, Action<Frmmain> test)
         {
             Ui.Run(() =>
             {
-                using (var form = new FrmLogin())
-                using (new Dialogs())
-                {
-                    form.Show();
-                    Ui.Field<TextBoxX>(form, "TxtLoginID").Text = login;
-                    Ui.Field<TextBoxX>(form, "TxtPassword").Text = "123456";
-                    Ui.Call(form, "BtnLogin_Click");
-                    Ui.Pump(300);
-                    Assert.Equal(DialogResult.OK, form.DialogResult);
-                }
-                var main = new Frmmain();
+                var main = Accounts.OpenMain(login);
                 try
                 {
-                    main.Show();
                     Ui.Pump(500);
                     test(main);
                 }
@@ -92,7 +76,7 @@ namespace VIPyinji.Tests
         public void LessonOpensPlaysItsCwareAndTheStudyIsRecorded(string lessonList, int studyType, string recordList, string cwareNames)
         {
             string login = CopyAccount("student1");
-            string userId = UserId(login);
+            string userId = Accounts.Id(login);
             string[] shown = null;
             string label = null, openRows = null;
             bool playing = false;
@@ -166,7 +150,7 @@ namespace VIPyinji.Tests
         public void TrialAccountsPurchaseStaysUnpaid()
         {
             string login = CopyAccount("student2");
-            string userId = UserId(login);
+            string userId = Accounts.Id(login);
             string[] subjects = null;
             string ordered = null, queried = null;
             DialogResult result = DialogResult.None;
@@ -203,7 +187,7 @@ namespace VIPyinji.Tests
         public void PaidOrderOpensTheSubjectAndRefreshesTheLessons()
         {
             string login = CopyAccount("student2");
-            string userId = UserId(login);
+            string userId = Accounts.Id(login);
             string paid = null;
             DialogResult result = DialogResult.None;
             Buy(login, (buy, dialogs) =>
@@ -233,7 +217,7 @@ namespace VIPyinji.Tests
         public void BuyingNeedsAChosenSubjectAndAnOrder(string button, string expected)
         {
             string login = CopyAccount("student2");
-            string userId = UserId(login);
+            string userId = Accounts.Id(login);
             string message = null;
             DialogResult result = DialogResult.None;
             Buy(login, (buy, dialogs) =>

@@ -11,45 +11,6 @@ namespace VIPyinji.Tests
 {
     public class ExamTests
     {
-        private static int seq_;
-
-        /// <summary>A paid student account of the test's own (paper 1 may be taken once per student).</summary>
-        private static string NewStudent()
-        {
-            BackEnd.Start();
-            string login = "e" + DateTime.Now.ToString("HHmmssfff") + (++seq_);
-            BackEnd.Execute("insert into UserInfo (LoginID, UserName, UserPwd, ForWardDay, AfterDay, DeptID, UserType, UserState, AudioTeachFlag, OpenLessonFlag, LessonFlag)"
-                + " values ('" + login + "', '" + login + "', '123456', GETDATE(), DATEADD(year, 1, GETDATE()), 1, 2, 1, 0, 0, 0)");
-            return login;
-        }
-
-        private static string Id(string login)
-        {
-            return BackEnd.Scalar("select UserID from UserInfo where LoginID='" + login + "'");
-        }
-
-        /// <summary>Logs in with FrmLogin and opens the main window, as the program starts (UI thread).</summary>
-        private static Frmmain Start(string login)
-        {
-            LogIn(login);
-            var main = new Frmmain();
-            main.Show();
-            return main;
-        }
-
-        private static void LogIn(string login)
-        {
-            using (var form = new FrmLogin())
-            using (new Dialogs())
-            {
-                form.Show();
-                Ui.Field<TextBoxX>(form, "TxtLoginID").Text = login;
-                Ui.Field<TextBoxX>(form, "TxtPassword").Text = "123456";
-                Ui.Call(form, "BtnLogin_Click");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-        }
-
         private static bool Lists(ListView list, int sub, string text)
         {
             return list.Items.Cast<ListViewItem>().Any(li => li.SubItems[sub].Text == text);
@@ -116,14 +77,14 @@ namespace VIPyinji.Tests
         [Fact]
         public void ExamIsTakenFromItsListMarkedAndRecorded()
         {
-            string login = NewStudent();
+            string login = Accounts.New("e");
             var errors = new List<Exception>();
             var seen = new List<string>();
             string submitted = null, scoreId = null;
             bool examListedAfter = true, recordListed = false;
             Ui.Run(() =>
             {
-                Frmmain main = Start(login);
+                Frmmain main = Accounts.OpenMain(login);
                 ListViewEx exams = Ui.Field<ListViewEx>(main, "listViewEx");
                 Assert.True(Lists(exams, 6, "1"));
                 Select(exams, "1");
@@ -139,7 +100,7 @@ namespace VIPyinji.Tests
                         seen.Add("playing:" + vlc.IsPlaying() + ",timer:" + timer1.Enabled);
                         for (int i = 0; i < 150 && !timer1.Enabled; i++) Ui.Pump(100);
                         seen.Add("played:" + !vlc.IsPlaying() + ",timer:" + timer1.Enabled);
-                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Id(login));
+                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Accounts.Id(login));
                         foreach (string boxes in new[] { "A", "AB", "DB", "AB", "", "", "" })
                         {
                             seen.Add(tabs.SelectedTabIndex + style());
@@ -151,7 +112,7 @@ namespace VIPyinji.Tests
                 }
                 recordListed = Lists(Ui.Field<ListViewEx>(main, "listViewEx2"), 1, "乐理基础测验");
                 main.Close();
-                main = Start(login);   // the lists load as the main window opens
+                main = Accounts.OpenMain(login);   // the lists load as the main window opens
                 examListedAfter = Lists(Ui.Field<ListViewEx>(main, "listViewEx"), 6, "1");
                 main.Close();
             });
@@ -171,7 +132,7 @@ namespace VIPyinji.Tests
         [Fact]
         public void PracticeChecksAnswersExplainsRedoesAndSubmits()
         {
-            string login = NewStudent();
+            string login = Accounts.New("e");
             var errors = new List<Exception>();
             string submitted = null, scoreId = null, parse = null;
             bool redoCleared = false, parsePlayed = false, practiceListedAfter = false;
@@ -179,7 +140,7 @@ namespace VIPyinji.Tests
             var messages = new List<string>();
             Ui.Run(() =>
             {
-                Frmmain main = Start(login);
+                Frmmain main = Accounts.OpenMain(login);
                 ListViewEx practices = Ui.Field<ListViewEx>(main, "listViewEx1");
                 Assert.True(Lists(practices, 6, "2"));
                 Ui.Field<SuperTabControl>(main, "superTabControl1").SelectedTabIndex = 1;   // the practice tab, as a user clicks it
@@ -196,7 +157,7 @@ namespace VIPyinji.Tests
                             Ui.Call(form, "buttonX3_Click");
                             return;
                         }
-                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Id(login));
+                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Accounts.Id(login));
                         Ui.Call(form, "BtnJX_Click");          // explanation of question 1
                         Tick(form, "B");
                         Ui.Call(form, "buttonX1_Click");       // redo: the choice is cleared
@@ -249,13 +210,13 @@ namespace VIPyinji.Tests
         [InlineData(false, 1, "A", true, "A", 25)]
         public void MarkingRules(bool exam, int question, string boxes, bool timeOut, string saved, int mark)
         {
-            string login = NewStudent();
+            string login = Accounts.New("e");
             string paper = exam ? "1" : "2";
             int next = 0;
-            string scoreId = BackEnd.Scalar("CreatePaperEX " + Id(login) + "," + paper + ",0,'114.114.114.114'" + (exam ? ",1" : ""));
+            string scoreId = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(login) + "," + paper + ",0,'114.114.114.114'" + (exam ? ",1" : ""));
             Ui.Run(() =>
             {
-                LogIn(login);
+                Accounts.LogIn(login);
                 Form form = exam ? (Form)new FrmExamEX(int.Parse(paper), int.Parse(scoreId)) : new FrmExam(int.Parse(paper), int.Parse(scoreId), 2, 0);
                 form.Show();
                 using (var dialogs = new Dialogs { Answer = DialogResult.OK })
@@ -285,7 +246,7 @@ namespace VIPyinji.Tests
         [Fact]
         public void ClosingAnExamEarlyAsksAndSaves()
         {
-            string login = NewStudent();
+            string login = Accounts.New("e");
             var errors = new List<Exception>();
             string scoreId = null;
             bool stayedOpen = false, examListedAfter = true;
@@ -293,12 +254,12 @@ namespace VIPyinji.Tests
             var messages = new List<string>();
             Ui.Run(() =>
             {
-                Frmmain main = Start(login);
+                Frmmain main = Accounts.OpenMain(login);
                 ListViewEx exams = Ui.Field<ListViewEx>(main, "listViewEx");
                 Select(exams, "1");
                 using (Dialogs all = Answering(errors, (dialogs, form) =>
                     {
-                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Id(login));
+                        scoreId = BackEnd.Scalar("select max(UserScoreID) from UserScore where UserID=" + Accounts.Id(login));
                         Answer(form, "A");
                         dialogs.Answer = DialogResult.Cancel;
                         form.Close();
@@ -314,7 +275,7 @@ namespace VIPyinji.Tests
                 ListViewEx records = Ui.Field<ListViewEx>(main, "listViewEx2");
                 record = records.Items[0].SubItems[1].Text + "/" + records.Items[0].SubItems[4].Text + "/" + records.Items[0].SubItems[5].Text;
                 main.Close();
-                main = Start(login);
+                main = Accounts.OpenMain(login);
                 examListedAfter = Lists(Ui.Field<ListViewEx>(main, "listViewEx"), 6, "1");
                 main.Close();
             });
@@ -332,25 +293,25 @@ namespace VIPyinji.Tests
         [InlineData(-1, "生成答卷意外错误，请稍候再试！")]
         public void CreatePaperRefusals(int answer, string expected)
         {
-            string login = NewStudent();
+            string login = Accounts.New("e");
             string paper = "1";
             if (answer == -1)
             {
                 BackEnd.Execute("insert into PaperInfo (PaperName, PaperType, ProduceWay, ShowModal, ExamTime, StartTime, EndTime, TestCount, PaperMark, PassMark, ExamAccount, RepeatExam, SeeResult)"
                     + " values ('空试卷" + login + "', 1, 1, 2, 30, DATEADD(day, -1, GETDATE()), DATEADD(year, 1, GETDATE()), 0, 100, 60, 2, 1, 1)");
                 paper = BackEnd.Scalar("select PaperID from PaperInfo where PaperName='空试卷" + login + "'");
-                BackEnd.Execute("insert into PaperUser (PaperID, UserType, UserID) values (" + paper + ", 0, " + Id(login) + ")");
+                BackEnd.Execute("insert into PaperUser (PaperID, UserType, UserID) values (" + paper + ", 0, " + Accounts.Id(login) + ")");
             }
             string message = null;
             int sheets = -1;
             Ui.Run(() =>
             {
-                Frmmain main = Start(login);
+                Frmmain main = Accounts.OpenMain(login);
                 ListViewEx exams = Ui.Field<ListViewEx>(main, "listViewEx");
                 Select(exams, paper);
                 if (answer == 0)
                 {
-                    string id = BackEnd.Scalar("CreatePaperEX " + Id(login) + ",1,0,'114.114.114.114',1");
+                    string id = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(login) + ",1,0,'114.114.114.114',1");
                     BackEnd.Execute("update UserScore set ExamState=1 where UserScoreID=" + id);
                 }
                 using (var dialogs = new Dialogs())

@@ -17,38 +17,14 @@ namespace VIPyinji.Tests
 {
     public class MainWindowTests
     {
-        private static readonly string OpenLog = Path.Combine(Path.GetTempPath(), "vipyinji-xdg-" + Process.GetCurrentProcess().Id + ".log");
-
-        static MainWindowTests()
-        {
-            // A stand-in xdg-open first on PATH records the URLs the program opens.
-            string dir = Path.Combine(Path.GetTempPath(), "vipyinji-xdg-" + Process.GetCurrentProcess().Id);
-            Directory.CreateDirectory(dir);
-            string script = Path.Combine(dir, "xdg-open");
-            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> '" + OpenLog + "'\n");
-            Process.Start("chmod", "755 \"" + script + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
-        }
-
         /// <summary>Logs in through FrmLogin as the program does, then builds and shows Frmmain.</summary>
         private static void WithMain(string login, Action<Frmmain> body)
         {
             Ui.Run(() =>
             {
-                using (var dialogs = new Dialogs())
-                using (var login_form = new FrmLogin())
-                {
-                    login_form.Show();
-                    Ui.Field<TextBoxX>(login_form, "TxtLoginID").Text = login;
-                    Ui.Field<TextBoxX>(login_form, "TxtPassword").Text = "123456";
-                    Ui.Call(login_form, "BtnLogin_Click");
-                    Ui.Pump(200);
-                    Assert.True(login_form.DialogResult == DialogResult.OK, dialogs.Last);
-                }
-                var main = new Frmmain();
+                var main = Accounts.OpenMain(login);
                 try
                 {
-                    main.Show();
                     Ui.Pump(100);
                     body(main);
                 }
@@ -87,11 +63,9 @@ namespace VIPyinji.Tests
 
         private static string[] TakeOpened()
         {
+            Browser.Install();
             Ui.Pump(500);
-            if (!File.Exists(OpenLog)) return new string[0];
-            string[] lines = File.ReadAllLines(OpenLog).Where(l => l.Length > 0).ToArray();
-            File.Delete(OpenLog);
-            return lines;
+            return Browser.Opened();
         }
 
         private static string Fetch(string url)

@@ -17,8 +17,6 @@ namespace VIPyinji.Tests
 {
     public class SingingTests
     {
-        private static int seq_;
-
         [DllImport("__Internal")]
         private static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
@@ -35,55 +33,12 @@ namespace VIPyinji.Tests
 
         private static string NewRecording(string student, int mcId)
         {
-            BackEnd.Execute("insert into UserAudio (UserID, McID, Mp3Path, WavPath, Source) values (" + Id(student) + ", " + mcId
+            BackEnd.Execute("insert into UserAudio (UserID, McID, Mp3Path, WavPath, Source) values (" + Accounts.Id(student) + ", " + mcId
                 + ", '../upfile/useraudio/s3_2.mp3', '../upfile/useraudio/s3_2.wav', 'PCClient')");
-            return BackEnd.Scalar("select max(AudioID) from UserAudio where UserID=" + Id(student));
+            return BackEnd.Scalar("select max(AudioID) from UserAudio where UserID=" + Accounts.Id(student));
         }
 
         /// <summary>A paid account of the test's own.</summary>
-        private static string NewAccount(string prefix, int audioTeach = 0)
-        {
-            BackEnd.Start();
-            string login = prefix + DateTime.Now.ToString("HHmmssfff") + (++seq_);
-            BackEnd.Execute("insert into UserInfo (LoginID, UserName, UserPwd, ForWardDay, AfterDay, DeptID, UserType, UserState, AudioTeachFlag, OpenLessonFlag, LessonFlag, MP3Flag)"
-                + " values ('" + login + "', '" + login + "', '123456', GETDATE(), DATEADD(year, 1, GETDATE()), 1, 2, 1, " + audioTeach + ", 0, 0, 0)");
-            return login;
-        }
-
-        private static string Id(string login)
-        {
-            return BackEnd.Scalar("select UserID from UserInfo where LoginID='" + login + "'");
-        }
-
-        /// <summary>A marking teacher with a class of its own and one student in it.</summary>
-        private static string NewClass(out string student)
-        {
-            string teacher = NewAccount("t", 1);
-            string classId = BackEnd.Scalar("EXEC PRO_CreateClass " + Id(teacher));
-            student = NewAccount("s");
-            BackEnd.Execute("insert into ClassUser (ClassID, UserID, AdminFlag, CreateTime) values (" + classId + ", " + Id(student) + ", 0, GETDATE())");
-            return teacher;
-        }
-
-        /// <summary>Logs in through FrmLogin and opens the main window, as the program does (UI thread).</summary>
-        private static Frmmain Start(string login)
-        {
-            Pubvaraint.ClassID = "-1";
-            Pubvaraint.ClassTeachFlag = "";
-            using (var form = new FrmLogin())
-            using (new Dialogs())
-            {
-                form.Show();
-                Ui.Field<TextBoxX>(form, "TxtLoginID").Text = login;
-                Ui.Field<TextBoxX>(form, "TxtPassword").Text = "123456";
-                Ui.Call(form, "BtnLogin_Click");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-            var main = new Frmmain();
-            main.Show();
-            return main;
-        }
-
         /// <summary>A 16-bit PCM mono WAV: silence, a 440 Hz tone of `seconds`, silence.</summary>
         private static string ToneWav(double seconds)
         {
@@ -144,7 +99,7 @@ namespace VIPyinji.Tests
         [Fact]
         public void TakeIsRecordedPlayedSavedAndEvaluated()
         {
-            string student = NewAccount("s");
+            string student = Accounts.New("s");
             string wav = ToneWav(1.5);
             var scores = new List<string>();
             string title = null;
@@ -152,7 +107,7 @@ namespace VIPyinji.Tests
             Ui.Run(() =>
             {
                 AsProgram();
-                Pubvaraint.UserID = Id(student);
+                Pubvaraint.UserID = Accounts.Id(student);
                 Pubvaraint.UserName = student;
                 Environment.SetEnvironmentVariable("VIP_MIC_WAV", wav);
                 var form = new FrmSCMC("视唱练习", 1);
@@ -202,7 +157,7 @@ namespace VIPyinji.Tests
                 }
             });
             Assert.True(greenPixels > 20, "no waveform drawn");
-            DataRow row = BackEnd.Query("select * from UserAudio where UserID=" + Id(student)).Rows.Cast<DataRow>().Single();
+            DataRow row = BackEnd.Query("select * from UserAudio where UserID=" + Accounts.Id(student)).Rows.Cast<DataRow>().Single();
             Assert.Equal("1", row["McID"].ToString());
             Assert.Equal("1", row["SignFlag"].ToString());
             // both files are on the server; the WAV holds the tone the microphone was fed
@@ -226,7 +181,7 @@ namespace VIPyinji.Tests
         [Fact]
         public void StudentViewsOwnRecording()
         {
-            string student = NewAccount("s");
+            string student = Accounts.New("s");
             string id = NewRecording(student, 1);
             BackEnd.Execute("update UserAudio set overall_score=81, pitch_score=85, tempo_score=78, timbre_score=82, expression_score=80, SignFlag=2, SignName='teacher1',"
                 + " SignLevel='良好', SignContent='节奏稍快', SignTime=GETDATE(), FBackFlag=1, FBackName='teacher1', FBackContent='注意附点', FBackTime=GETDATE() where AudioID=" + id);
@@ -234,7 +189,7 @@ namespace VIPyinji.Tests
             bool playing = false, canMark = true;
             Ui.Run(() =>
             {
-                Frmmain main = Start(student);
+                Frmmain main = Accounts.OpenMain(student);
                 Tab(main, 3);
                 Assert.Equal("良好", Select(Ui.Field<ListViewEx>(main, "listViewEx6"), 9, id));
                 using (new Dialogs(f =>
@@ -264,12 +219,12 @@ namespace VIPyinji.Tests
         public void TeacherMarksAndStudentSeesItThroughFilters()
         {
             string student;
-            string teacher = NewClass(out student);
+            string teacher = Accounts.NewClass(out student);
             string id = NewRecording(student, 3);
             string shownAfter = null;
             Ui.Run(() =>
             {
-                Frmmain main = Start(teacher);
+                Frmmain main = Accounts.OpenMain(teacher);
                 Tab(main, 5);
                 var list = Ui.Field<ListViewEx>(main, "listViewEx5");
                 Ui.Field<ComboBoxEx>(main, "comboBoxEx6").SelectedIndex = 1; // 未批改
@@ -302,7 +257,7 @@ namespace VIPyinji.Tests
             var listed = new Dictionary<string, string>();
             Ui.Run(() =>
             {
-                Frmmain main = Start(student);
+                Frmmain main = Accounts.OpenMain(student);
                 Tab(main, 3);
                 var list = Ui.Field<ListViewEx>(main, "listViewEx6");
                 foreach (var f in new[] { new[] { 4, 2, 1 }, new[] { 1, 0, 0 }, new[] { 0, 1, 0 }, new[] { 0, 0, 2 } })
@@ -326,12 +281,12 @@ namespace VIPyinji.Tests
         [InlineData("BtnRedo_Click")]
         public void NavigationIsRefusedWhileRecording(string button)
         {
-            string student = NewAccount("s");
+            string student = Accounts.New("s");
             string message = null;
             Ui.Run(() =>
             {
                 AsProgram();
-                Pubvaraint.UserID = Id(student);
+                Pubvaraint.UserID = Accounts.Id(student);
                 Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
                 var form = new FrmSCMC("视唱练习", 1);
                 form.Show();
@@ -354,13 +309,13 @@ namespace VIPyinji.Tests
         [Fact]
         public void ItemWithoutReferenceIsSavedWithoutEvaluation()
         {
-            string student = NewAccount("s");
+            string student = Accounts.New("s");
             var opened = new List<Form>();
             string message = null;
             Ui.Run(() =>
             {
                 AsProgram();
-                Pubvaraint.UserID = Id(student);
+                Pubvaraint.UserID = Accounts.Id(student);
                 Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
                 var form = new FrmSCMC("模唱练习", 2);
                 form.Show();
@@ -379,7 +334,7 @@ namespace VIPyinji.Tests
             });
             Assert.Equal("录音保存成功！", message);
             Assert.Empty(opened);
-            DataRow r = BackEnd.Query("select * from UserAudio where UserID=" + Id(student)).Rows.Cast<DataRow>().Single();
+            DataRow r = BackEnd.Query("select * from UserAudio where UserID=" + Accounts.Id(student)).Rows.Cast<DataRow>().Single();
             Assert.Equal("4", r["McID"].ToString());
             Assert.StartsWith("../upfile/audio/", r["Mp3Path"].ToString());
             Assert.Equal("", r["overall_score"].ToString());
@@ -390,7 +345,7 @@ namespace VIPyinji.Tests
         public void MarkingWithoutGradeIsRefused()
         {
             string student;
-            string teacher = NewClass(out student);
+            string teacher = Accounts.NewClass(out student);
             string id = NewRecording(student, 3);
             string message = null;
             Ui.Run(() =>

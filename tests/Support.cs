@@ -8,6 +8,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using VIP音基;
 using VIPYINJI.DA;
 using Xunit;
 
@@ -215,6 +217,94 @@ namespace VIPyinji.Tests
         {
             timer_.Stop();
             timer_.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Accounts of a test's own, and the program's start: FrmLogin, then the main window.
+    /// </summary>
+    public static class Accounts
+    {
+        private static int seq_;
+
+        /// <summary>A new paid account in department 1, password 123456.</summary>
+        public static string New(string prefix, int audioTeach = 0)
+        {
+            BackEnd.Start();
+            string login = prefix + DateTime.Now.ToString("HHmmssfff") + (++seq_);
+            BackEnd.Execute("insert into UserInfo (LoginID, UserName, UserPwd, ForWardDay, AfterDay, DeptID, UserType, UserState, AudioTeachFlag, OpenLessonFlag, LessonFlag, MP3Flag)"
+                + " values ('" + login + "', '" + login + "', '123456', GETDATE(), DATEADD(year, 1, GETDATE()), 1, 2, 1, " + audioTeach + ", 0, 0, 0)");
+            return login;
+        }
+
+        public static string Id(string login)
+        {
+            return BackEnd.Scalar("select UserID from UserInfo where LoginID='" + login + "'");
+        }
+
+        /// <summary>A teacher with a class of its own (made by the server's procedure) and one student in it.</summary>
+        public static string NewClass(out string student, int audioTeach = 0)
+        {
+            string teacher = New("t", audioTeach);
+            string classId = BackEnd.Scalar("EXEC PRO_CreateClass " + Id(teacher));
+            student = New("s");
+            BackEnd.Execute("insert into ClassUser (ClassID, UserID, AdminFlag, CreateTime) values (" + classId + ", " + Id(student) + ", 0, GETDATE())");
+            return teacher;
+        }
+
+        /// <summary>Logs in through FrmLogin as the program does (UI thread).</summary>
+        public static void LogIn(string login)
+        {
+            Pubvaraint.ClassID = "-1";
+            Pubvaraint.ClassTeachFlag = "";
+            using (var form = new FrmLogin())
+            using (var dialogs = new Dialogs())
+            {
+                form.Show();
+                Ui.Field<TextBoxX>(form, "TxtLoginID").Text = login;
+                Ui.Field<TextBoxX>(form, "TxtPassword").Text = "123456";
+                Ui.Call(form, "BtnLogin_Click");
+                Assert.True(form.DialogResult == DialogResult.OK, dialogs.Last);
+            }
+        }
+
+        /// <summary>Logs in and opens the main window, as the program starts (UI thread).</summary>
+        public static Frmmain OpenMain(string login)
+        {
+            LogIn(login);
+            var main = new Frmmain();
+            main.Show();
+            return main;
+        }
+    }
+
+    /// <summary>
+    /// Mono opens URLs with the xdg-open it finds on PATH: a recording one goes first on PATH.
+    /// </summary>
+    public static class Browser
+    {
+        private static readonly string dir_ = Path.Combine(Path.GetTempPath(), "vipyinji-xdg-" + Process.GetCurrentProcess().Id);
+        private static readonly string log_ = Path.Combine(dir_, "urls.txt");
+
+        public static void Install()
+        {
+            if (Directory.Exists(dir_))
+            {
+                return;
+            }
+            Directory.CreateDirectory(dir_);
+            File.WriteAllText(Path.Combine(dir_, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log_ + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(dir_, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir_ + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>The URLs opened since the last call.</summary>
+        public static string[] Opened()
+        {
+            if (!File.Exists(log_)) return new string[0];
+            string[] lines = File.ReadAllLines(log_).Where(l => l.Length > 0).ToArray();
+            File.Delete(log_);
+            return lines;
         }
     }
 }
