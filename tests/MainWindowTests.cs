@@ -61,11 +61,18 @@ namespace VIPyinji.Tests
             item.Selected = true;
         }
 
-        private static string[] TakeOpened()
+        /// <summary>The URLs opened so far, waiting up to 10 s for the expected number (at least 0.5 s).</summary>
+        private static string[] TakeOpened(int expected = 0)
         {
             Browser.Install();
-            Ui.Pump(500);
-            return Browser.Opened();
+            var opened = new List<string>();
+            var sw = Stopwatch.StartNew();
+            while ((opened.Count < expected || sw.ElapsedMilliseconds < 500) && sw.ElapsedMilliseconds < 10000)
+            {
+                Ui.Pump(100);
+                opened.AddRange(Browser.Opened());
+            }
+            return opened.ToArray();
         }
 
         private static string Fetch(string url)
@@ -167,7 +174,7 @@ namespace VIPyinji.Tests
                 ShowTab(f, 3, "superTabControl4", 0);
                 Select(f, "listViewEx3", 6, "1");
                 Ui.Call(f, "listViewEx3_DoubleClick");
-                string[] opened = TakeOpened();
+                string[] opened = TakeOpened(1);
                 Assert.Equal(new[] { "http://127.0.0.1:18080/upfile/news/1.html" }, opened);
                 Assert.Contains("音基考级报名通知", Fetch(opened[0]));
             });
@@ -182,7 +189,7 @@ namespace VIPyinji.Tests
                 ShowTab(f, 0, "superTabControl1", 2);
                 Select(f, "listViewEx2", 6, "1");
                 Ui.Call(f, "listViewEx2_DoubleClick");
-                string[] opened = TakeOpened();
+                string[] opened = TakeOpened(1);
                 Assert.Single(opened);
                 string code = BackEnd.Scalar("select SessionCode from UserSession where UserID='student1'");
                 Assert.Matches("^[0-9]{10}$", code);
@@ -230,7 +237,8 @@ namespace VIPyinji.Tests
                 MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
                 onClick.Invoke(Ui.Field<Label>(f, "label7"), new object[] { EventArgs.Empty });
                 onClick.Invoke(Ui.Field<Label>(f, "label8"), new object[] { EventArgs.Empty });
-                Assert.Equal(new[] { "http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes", "http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes" }, TakeOpened());
+                // Each link starts its own xdg-open, so they may finish in either order.
+                Assert.Equal(new[] { "http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes", "http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes" }, TakeOpened(2).OrderBy(u => u));
             });
         }
 
