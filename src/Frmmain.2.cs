@@ -429,6 +429,7 @@ namespace VIP音基
 			if(!SessionCheck())
 			{
 				this.Close();
+				return;
 			}
 
 			int paperid=int.Parse(listViewEx.SelectedItems[0].SubItems[6].Text);
@@ -467,6 +468,7 @@ namespace VIP音基
             if (!SessionCheck())
             {
                 this.Close();
+                return;
             }
             if (listViewEx1.SelectedItems[0].SubItems[6].Text == "10000" && listViewEx1.SelectedItems[0].SubItems[7].Text == "10000")
             {
@@ -593,6 +595,7 @@ namespace VIP音基
             if (!SessionCheck())
             {
                 this.Close();
+                return;
             }
 			FrmCware frm=new FrmCware(int.Parse(listViewEx7.SelectedItems[0].SubItems[4].Text),1);
             frm.ShowDialog();

@@ -26,6 +26,7 @@ namespace VIP音基
             if (!SessionCheck())
             {
                 this.Close();
+                return;
             }
             if (VIPyinji.Pubvaraint.DeptID=="11")
             {
@@ -297,6 +298,7 @@ namespace VIP音基
             if (!SessionCheck())
             {
                 this.Close();
+                return;
             }
             FrmAudio _FrmAudio = new FrmAudio(int.Parse(this.listViewEx5.SelectedItems[0].SubItems[10].Text), 2);
             _FrmAudio.ShowDialog();
@@ -473,6 +475,7 @@ namespace VIP音基
             if (!SessionCheck())
             {
                 this.Close();
+                return;
             }
             FrmCware _FrmCware = new FrmCware(int.Parse(this.listViewEx9.SelectedItems[0].SubItems[4].Text), 2);
             _FrmCware.ShowDialog();

@@ -325,5 +325,31 @@ namespace VIPyinji.Tests
             Assert.Equal(expected, message);
             Assert.Equal(0, sheets);
         }
+
+        /// <summary>An account that expires after login: the practice double-click says so, closes the main window and makes no answer sheet.</summary>
+        [Fact]
+        public void ExpiredAccountStartsNoPractice()
+        {
+            string login = Accounts.New("e");
+            string message = null;
+            bool closed = false;
+            Ui.Run(() =>
+            {
+                Frmmain main = Accounts.OpenMain(login);
+                Ui.Field<SuperTabControl>(main, "superTabControl1").SelectedTabIndex = 1;
+                Ui.Pump(200);
+                Select(Ui.Field<ListViewEx>(main, "listViewEx1"), "2");
+                BackEnd.Execute("update UserInfo set AfterDay=DATEADD(day, -1, GETDATE()) where LoginID='" + login + "'");
+                using (var dialogs = new Dialogs())
+                {
+                    Ui.Call(main, "listViewEx1_DoubleClick");
+                    message = dialogs.Last;
+                }
+                closed = main.IsDisposed;
+            });
+            Assert.Contains("已过期或未购买", message);
+            Assert.True(closed);
+            Assert.Equal("0", BackEnd.Scalar("select count(*) from UserScore where UserID=" + Accounts.Id(login)));
+        }
     }
 }
