@@ -296,7 +296,8 @@ CREATE TABLE SegLine (
     TestMark INT DEFAULT 10
 );
 
--- SignFlag 0 not marked, 1..3 grade (1 优秀, 2 良好, 3 待提高, FrmSCMC sets 1 after evaluation).
+-- SignFlag 0 not marked, 1 scored by the evaluation service (FrmSCMC), 2 or 3 marked by a teacher
+-- (FrmAudio: 2 优秀/良好, 3 待提高; the grade itself in SignLevel).
 CREATE TABLE UserAudio (
     AudioID INT IDENTITY(1,1) PRIMARY KEY,
     UserID INT NOT NULL,

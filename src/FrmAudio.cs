@@ -150,7 +150,7 @@ namespace VIP音基
 			string strSql = "update UserAudio set SignFlag=@SignFlag,SignName=@SignName,SignLevel=@SignLevel,SignContent=@SignContent,SignTime=GETDATE()," + ((text != "") ? "FBackFlag=1,FBackName=@FBackName,FBackContent=@FBackContent,FBackTime=GETDATE()" : "FBackFlag=0,FBackName=NULL,FBackContent=NULL,FBackTime=NULL") + " where AudioID=@AudioID";
 			SqlParameter[] array = new SqlParameter[]
 			{
-				new SqlParameter("@SignFlag", this.comboBoxEx1.SelectedIndex + 1),
+				new SqlParameter("@SignFlag", this.comboBoxEx1.SelectedIndex < 2 ? 2 : 3),
 				new SqlParameter("@SignName", Pubvaraint.UserName),
 				new SqlParameter("@SignLevel", FrmAudio.SignLevels[this.comboBoxEx1.SelectedIndex]),
 				new SqlParameter("@SignContent", this.textBoxX1.Text.Trim()),

@@ -517,8 +517,8 @@ namespace VIP音基
             this.comboBoxEx1.TabIndex = 0;
             this.comboItem1.Text = "全部";
             this.comboItem2.Text = "未批改";
-            this.comboItem3.Text = "优秀";
-            this.comboItem4.Text = "良好";
+            this.comboItem3.Text = "自动评分";
+            this.comboItem4.Text = "优秀/良好";
             this.comboItem5.Text = "待提高";
             this.labelX7.Location = new System.Drawing.Point(190, 8);
             this.labelX7.Name = "labelX7";
@@ -696,8 +696,8 @@ namespace VIP音基
             this.comboBoxEx6.TabIndex = 0;
             this.comboItem18.Text = "全部";
             this.comboItem19.Text = "未批改";
-            this.comboItem20.Text = "优秀";
-            this.comboItem21.Text = "良好";
+            this.comboItem20.Text = "自动评分";
+            this.comboItem21.Text = "优秀/良好";
             this.comboItem22.Text = "待提高";
             this.labelX14.Location = new System.Drawing.Point(190, 8);
             this.labelX14.Name = "labelX14";

@@ -140,7 +140,7 @@ namespace VIPyinji.Tests
         [InlineData("student1", "buttonX1", "comboBoxEx1", "未批改", "SignFlag=0", "1", "2")]
         [InlineData("student1", "buttonX1", "comboBoxEx2", "已反馈", "FBackFlag=1", "2", "1")]
         [InlineData("student1", "buttonX1", "comboBoxEx3", "模唱", "MCSCFlag=1", null, "1")]
-        [InlineData("teacher1", "buttonX4", "comboBoxEx6", "良好", "SignFlag=2", "2", "1")]
+        [InlineData("teacher1", "buttonX4", "comboBoxEx6", "优秀/良好", "SignFlag=2", "2", "1")]
         [InlineData("teacher1", "buttonX4", "comboBoxEx5", "未反馈", "FBackFlag=0", "1", "2")]
         [InlineData("teacher1", "buttonX4", "comboBoxEx4", "视唱", "MCSCFlag=2", "1", null)]
         public void FilterButtonsNarrowRecordingLists(string login, string button, string combo, string choice, string condition, string seedIn, string seedOut)

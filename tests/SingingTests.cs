@@ -38,7 +38,6 @@ namespace VIPyinji.Tests
             return BackEnd.Scalar("select max(AudioID) from UserAudio where UserID=" + Accounts.Id(student));
         }
 
-        /// <summary>A paid account of the test's own.</summary>
         /// <summary>A 16-bit PCM mono WAV: silence, a 440 Hz tone of `seconds`, silence.</summary>
         private static string ToneWav(double seconds)
         {
@@ -84,6 +83,16 @@ namespace VIPyinji.Tests
             return level;
         }
 
+        /// <summary>Chooses a 批改状态 filter item by its text and searches, as a user does; answers as Select.</summary>
+        private static string Filtered(Frmmain main, bool teacher, string choice, string audioId)
+        {
+            ComboBoxEx box = Ui.Field<ComboBoxEx>(main, teacher ? "comboBoxEx6" : "comboBoxEx1");
+            box.SelectedIndex = box.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(choice);
+            Assert.True(box.SelectedIndex > 0, choice);
+            Ui.Call(main, teacher ? "buttonX4_Click" : "buttonX1_Click");
+            return Select(Ui.Field<ListViewEx>(main, teacher ? "listViewEx5" : "listViewEx6"), teacher ? 10 : 9, audioId);
+        }
+
         /// <summary>Goes to 学习中心 and there to 我的录音 (3) or 录音批改 (5), as a user clicks them.</summary>
         private static void Tab(Frmmain main, int index)
         {
@@ -102,6 +111,7 @@ namespace VIPyinji.Tests
             string student = Accounts.New("s");
             string wav = ToneWav(1.5);
             var scores = new List<string>();
+            var listed = new List<string>();
             string title = null;
             int greenPixels = 0;
             Ui.Run(() =>
@@ -155,7 +165,15 @@ namespace VIPyinji.Tests
                     Ui.Call(form, "BtnSaveMP3_Click");
                     Assert.DoesNotContain(dialogs.Messages, m => m.Contains("错误"));
                 }
+                // the machine's score is not a teacher's grade
+                string audioId = BackEnd.Scalar("select max(AudioID) from UserAudio where UserID=" + Accounts.Id(student));
+                Frmmain main = Accounts.OpenMain(student);
+                Tab(main, 3);
+                foreach (string choice in new[] { "未批改", "自动评分", "优秀/良好", "待提高" })
+                    if (Filtered(main, false, choice, audioId) != null) listed.Add(choice);
+                Close(main);
             });
+            Assert.Equal(new[] { "自动评分" }, listed);
             Assert.True(greenPixels > 20, "no waveform drawn");
             DataRow row = BackEnd.Query("select * from UserAudio where UserID=" + Accounts.Id(student)).Rows.Cast<DataRow>().Single();
             Assert.Equal("1", row["McID"].ToString());
@@ -232,7 +250,7 @@ namespace VIPyinji.Tests
                 Assert.Equal("", Select(list, 10, id));
                 using (new Dialogs(f =>
                 {
-                    Ui.Field<ComboBoxEx>(f, "comboBoxEx1").SelectedIndex = 2;
+                    Ui.Field<ComboBoxEx>(f, "comboBoxEx1").SelectedIndex = 0; // 优秀
                     Ui.Field<TextBoxX>(f, "textBoxX1").Text = "音准偏低";
                     Ui.Field<TextBoxX>(f, "textBoxX2").Text = "请多练习";
                     Ui.Call(f, "BtnSave_Click");
@@ -242,14 +260,13 @@ namespace VIPyinji.Tests
                 }
                 // the list is refreshed with the same filter: the marked recording has left it
                 Assert.Null(Select(list, 10, id));
-                Ui.Field<ComboBoxEx>(main, "comboBoxEx6").SelectedIndex = 4; // 待提高
-                Ui.Call(main, "buttonX4_Click");
-                shownAfter = Select(list, 10, id);
+                Assert.Null(Filtered(main, true, "自动评分", id));
+                shownAfter = Filtered(main, true, "优秀/良好", id);
                 Close(main);
             });
-            Assert.Equal("待提高", shownAfter);
+            Assert.Equal("优秀", shownAfter);
             DataRow r = BackEnd.Query("select * from UserAudio where AudioID=" + id).Rows[0];
-            Assert.Equal(new[] { "3", teacher, "待提高", "音准偏低", "1", teacher, "请多练习" },
+            Assert.Equal(new[] { "2", teacher, "优秀", "音准偏低", "1", teacher, "请多练习" },
                 new[] { "SignFlag", "SignName", "SignLevel", "SignContent", "FBackFlag", "FBackName", "FBackContent" }.Select(c => r[c].ToString()));
             Assert.NotEqual("", r["SignTime"].ToString());
             Assert.NotEqual("", r["FBackTime"].ToString());
@@ -260,9 +277,9 @@ namespace VIPyinji.Tests
                 Frmmain main = Accounts.OpenMain(student);
                 Tab(main, 3);
                 var list = Ui.Field<ListViewEx>(main, "listViewEx6");
-                foreach (var f in new[] { new[] { 4, 2, 1 }, new[] { 1, 0, 0 }, new[] { 0, 1, 0 }, new[] { 0, 0, 2 } })
+                foreach (var f in new[] { new[] { 3, 2, 1 }, new[] { 1, 0, 0 }, new[] { 0, 1, 0 }, new[] { 0, 0, 2 } })
                 {
-                    Ui.Field<ComboBoxEx>(main, "comboBoxEx1").SelectedIndex = f[0]; // 全部/未批改/优秀/良好/待提高
+                    Ui.Field<ComboBoxEx>(main, "comboBoxEx1").SelectedIndex = f[0]; // 全部, 未批改, 自动评分, 优秀/良好, 待提高
                     Ui.Field<ComboBoxEx>(main, "comboBoxEx2").SelectedIndex = f[1]; // 全部/未反馈/已反馈
                     Ui.Field<ComboBoxEx>(main, "comboBoxEx3").SelectedIndex = f[2]; // 全部/模唱/视唱
                     Ui.Call(main, "buttonX1_Click");
@@ -270,7 +287,7 @@ namespace VIPyinji.Tests
                 }
                 Close(main);
             });
-            Assert.Equal("待提高", listed["421"]);
+            Assert.Equal("优秀", listed["321"]);
             Assert.Null(listed["100"]);
             Assert.Null(listed["010"]);
             Assert.Null(listed["002"]);
