@@ -205,9 +205,9 @@ namespace VIP音基
 			string strSql = string.Concat(new string[]
 			{
 				"Insert into UserInfo(LoginID,UserName,UserPwd,UserSex,Birthday,ForWardDay,AfterDay,DeptID,JobID,Telephone,CertType,CertNum,LoginIP,LoginNum,UserType,UserState,JudgeUser,JudgeTestType,RoleMenu,CreateUserID,CreateDate,Mp3Flag,RegTelno) Values ('",
-				FrmUserReg.SqlText(this.textBoxX1.Text),
+				FrmUserReg.SqlText(this.textBoxX1.Text.Trim()),
 				"','",
-				FrmUserReg.SqlText(this.textBoxX1.Text),
+				FrmUserReg.SqlText(this.textBoxX1.Text.Trim()),
 				"(客户端)','",
 				FrmUserReg.SqlText(this.textBoxX3.Text),
 				"','','','','','11','30','','','0','','','0','0','0','0','0','2',getdate(),'0','",
@@ -218,14 +218,16 @@ namespace VIP音基
 			{
 				Pubvaraint.RegUserName = this.textBoxX1.Text;
 				Pubvaraint.RegUserPwd = this.textBoxX2.Text;
-				DataSet dataSet2 = sqlServerDataBase.Select("select *,CASE WHEN ([AfterDay]>GETDATE() AND UserState=1) OR ([AfterDay] IS NULL AND UserState=1) THEN 1 ELSE 0 END AS UseFlag_EX from VuserInfo where LoginID='" + FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "' and UserPwd='" + FrmUserReg.SqlText(this.textBoxX2.Text.Trim()) + "'", null, null, null);
+				DataSet dataSet2 = sqlServerDataBase.Select("select *,CASE WHEN ([AfterDay]>GETDATE() AND UserState=1) OR ([AfterDay] IS NULL AND UserState=1) THEN 1 ELSE 0 END AS UseFlag_EX from VuserInfo where LoginID='" + FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "' and UserPwd='" + FrmUserReg.SqlText(this.textBoxX2.Text) + "'", null, null, null);
 				if (dataSet2.Tables[0].Rows.Count == 1)
 				{
 					Pubvaraint.UserID = dataSet2.Tables[0].Rows[0]["UserID"].ToString();
 					Pubvaraint.UserName = dataSet2.Tables[0].Rows[0]["LoginID"].ToString();
 					Pubvaraint.UserTitle = dataSet2.Tables[0].Rows[0]["UserName"].ToString();
 					Pubvaraint.UserPassword = dataSet2.Tables[0].Rows[0]["UserPwd"].ToString();
-					new FrmUserOrder().ShowDialog();
+					FrmUserOrder frmUserOrder = new FrmUserOrder();
+					frmUserOrder.ShowDialog();
+					frmUserOrder.Dispose();
 					base.DialogResult = DialogResult.OK;
 					return;
 				}

@@ -436,8 +436,8 @@ namespace VIP音基
 			string cm="CreatePaperEX "+VIPyinji.Pubvaraint.UserID+","+listViewEx.SelectedItems[0].SubItems[6].Text+",0,'"+GetIP()+"',1";
 			SqlServerDataBase SQLDB=new SqlServerDataBase();
 			DataSet ds=SQLDB.Select(cm,null,null,null);
-			int result=int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
-			int icount=int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
+			int result=ds==null?-1:int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
+			int icount=ds==null?0:int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
 			switch(result)
 			{
 				case 0:
@@ -509,8 +509,8 @@ namespace VIP音基
 			string cm="CreatePaperEX "+VIPyinji.Pubvaraint.UserID+","+listViewEx1.SelectedItems[0].SubItems[6].Text+",0,'"+GetIP()+"'";
 			SqlServerDataBase SQLDB=new SqlServerDataBase();
 			DataSet ds=SQLDB.Select(cm,null,null,null);
-			int result=int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
-			int icount=int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
+			int result=ds==null?-1:int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
+			int icount=ds==null?0:int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
 			switch(result)
 			{
 				case 0:

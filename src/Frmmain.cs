@@ -444,7 +444,7 @@ namespace VIP音基
 
                     string SqlWhere1 = "select * from class where ClassID=" + VIPyinji.Pubvaraint.ClassID;
                     DataSet Ds1 = Sda.Select(SqlWhere1, null, null, null);
-                    if (Ds1 != null)
+                    if (Ds1 != null && Ds1.Tables[0].Rows.Count > 0)
                     {
                         VIPyinji.Pubvaraint.ClassAdminUserID = Ds1.Tables[0].Rows[0]["AdminUserID"].ToString();
                     

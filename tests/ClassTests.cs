@@ -159,6 +159,21 @@ namespace VIPyinji.Tests
             });
         }
 
+        /// <summary>A member whose class row is gone (a deleted class) still gets the main window.</summary>
+        [Fact]
+        public void MemberOfDeletedClassOpensMainWindow()
+        {
+            string student;
+            string teacher = Accounts.NewClass(out student);
+            BackEnd.Execute("delete from class where AdminUserID=" + Accounts.Id(teacher));
+            Ui.Run(() =>
+            {
+                Frmmain main = Accounts.OpenMain(student);
+                Assert.True(Shown(main, "BtnExitClass"));
+                main.Close();
+            });
+        }
+
         [Fact]
         public void TeacherSeesClassScoreAndOpensAnswerSheet()
         {
