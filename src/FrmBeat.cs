@@ -426,7 +426,9 @@ namespace VIP音基
                     timer3.Enabled = false;
                     timer1.Enabled = true;//开始答题计时
                     // 恢复显示纯压力图，不绘制红色红线
+                    Image lastImage = pictureBoxWaveform.Image;
                     pictureBoxWaveform.Image = tempBitmap;
+                    if (lastImage != null && lastImage != waveformBitmap) lastImage.Dispose();//释放上一帧，原压力图仍在用
                     return;
                 }
 
@@ -438,12 +440,15 @@ namespace VIP音基
                 // 根据当前播放时间绘制红线
                 Pen pen = new Pen(Color.Red, 2); // 可以调整红线颜色和宽度
                 g.DrawLine(pen, currentX, 0, currentX, pictureBoxWaveform.Height);
+                pen.Dispose();
 
                 // 绘制敲击事件位置
                 DrawPermanentHitMarkers();
             }
 
+            Image oldImage = pictureBoxWaveform.Image;
             pictureBoxWaveform.Image = tempBitmap;
+            if (oldImage != null && oldImage != waveformBitmap) oldImage.Dispose();//释放上一帧，原压力图仍在用
         }
         #endregion
         #endregion
@@ -690,6 +695,12 @@ namespace VIP音基
                 {
                     if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode ==Keys.Up || e.KeyCode == Keys.Down)
                     {
+                        // 按住方向键时KeyDown会重复触发，和空格一样松开前只判一次
+                        if (!KeyISUP)
+                        {
+                            e.Handled = true;
+                            return;
+                        }
                         bool PDFlag = false;
                         // pictureBox4 sits underneath pictureBox3 in the same way, showing the
                         // pressed image while an arrow key is held.
@@ -733,8 +744,8 @@ namespace VIP音基
                             incorrectHitTimes.Add(CurTime);
                         }
                         DrawPermanentHitMarkers();
+                        KeyISUP = false;
                     }
-                    KeyISUP = false;
                 }
             }
             catch
@@ -783,11 +794,15 @@ namespace VIP音基
                     
 
                 }
+                correctPen.Dispose();
+                incorrectPen.Dispose();
             }
 
             // The displayed image is a copy, so later drawing into waveformBitmap changes the
             // screen only at the next assignment.
+            Image oldImage = pictureBoxWaveform.Image;
             pictureBoxWaveform.Image = new Bitmap(waveformBitmap); // 刷新显示
+            if (oldImage != null && oldImage != waveformBitmap) oldImage.Dispose();//释放上一帧，原压力图仍在用
         }
 
         #endregion

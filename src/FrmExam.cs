@@ -431,6 +431,11 @@ namespace VIP音基
                     timer2.Enabled = true;
                    
                 }
+                else
+                {//非选择题不显示，清空上一题并记下题号，下一题才能继续
+                    ClearInfo();
+                    CerQuestionNO = QuestionNO;
+                }
                 return true;
             }
             return false;
@@ -680,6 +685,7 @@ namespace VIP音基
                     if (Db.Update("update UserScore set ExamState=1,EndTime=getdate(),JudgeState=1,JudgeUserID=2 ,ImpScore=" + UserScore.ToString() + ",SubScore=0,PassState=" + PassState.ToString() + ",TotalMark=" + UserScore.ToString() + " where UserScoreID=" + iScoreID.ToString() + " and PaperID=" + iPaperID.ToString() + " and UserID=" + Pubvaraint.UserID, null) == false)
                     {
                         MessageBox.Show("提交试卷保存失败！", "VIP音基", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        e.Cancel = true;//保存失败不关闭，可再次提交
                         return;
                     }
                     e.Cancel = false;

@@ -544,6 +544,7 @@ namespace VIP音基
                 progressBarX1.Value = AnserTime;
                 LBJD.Text = "当前进度：" + QuestionNO .ToString()+ "/" + QuetionNum.ToString();
                 LBMark.Text = "试题分数：" + ds1.Tables[0].Rows[0]["TestMark"].ToString();
+                CerMark = dsMain.Tables[0].Rows[QuestionNO - 1]["TestMark1"].ToString();
                 if (ds1.Tables[0].Rows[0]["Imgurl"].ToString() != "")
                 {
                     ImgSCMC.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -592,6 +593,7 @@ namespace VIP音基
                 progressBarX1.Value = AnserTime;
                 LBJD.Text = "当前进度：" + QuestionNO.ToString() + "/" + QuetionNum.ToString();
                 LBMark.Text = "试题分数：" + ds1.Tables[0].Rows[0]["TestMark"].ToString();
+                CerMark = dsMain.Tables[0].Rows[QuestionNO - 1]["TestMark1"].ToString();
                 if (ds1.Tables[0].Rows[0]["BeatImg"].ToString() != "")
                 {
                     ImgBeat.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -642,6 +644,7 @@ namespace VIP音基
                 progressBarX1.Value = AnserTime;
                 LBJD.Text = "当前进度：" + QuestionNO.ToString() + "/" + dsMain.Tables[0].Rows.Count.ToString();
                 LBMark.Text = "试题分数：" + ds1.Tables[0].Rows[0]["TestMark"].ToString();
+                CerMark = dsMain.Tables[0].Rows[QuestionNO - 1]["TestMark1"].ToString();
                 if (ds1.Tables[0].Rows[0]["SegImg"].ToString() != "")
                 {
                     PciSeg.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -904,8 +907,8 @@ namespace VIP音基
                     UserMark = CerMark;
                 }
             }
-            else
-            {
+            else if (CerQuestionType != 3 || ClikNum == BeatNum)
+            {//敲击节拍题敲满次数才得分
                 UserMark = CerMark;
             }
             #endregion
@@ -961,6 +964,12 @@ namespace VIP音基
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
+            if (CerQuestionType > 1 && CerMp3Url == "")
+            {//视唱、敲击、拖拽题无音频，直接开始答题计时
+                timer1.Enabled = true;
+                timer2.Enabled = false;
+                return;
+            }
             if (CerQuestionType == 1)
             {
                 if (CerMp3Url == "")
@@ -1087,6 +1096,7 @@ namespace VIP音基
                     if (SqlDB.Update("update UserScore set ExamState=1,EndTime=getdate(),JudgeState=1,JudgeUserID=2 ,ImpScore=" + UserScore.ToString() + ",SubScore=0,PassState=" + PassState.ToString() + ",TotalMark=" + UserScore.ToString() + " where UserScoreID=" + iScoreID.ToString() + " and PaperID=" + iPaperID.ToString() + " and UserID=" + VIPyinji.Pubvaraint.UserID, null) == false)
                     {
                         MessageBox.Show("提交试卷保存失败！", "VIP音基", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        e.Cancel = true;//保存失败不关闭，可再次提交
                         return;
                     }
                     e.Cancel = false;

@@ -204,6 +204,56 @@ namespace VIPyinji.Tests
             });
         }
 
+        /// <summary>The progress line is drawn on a new copy of the waveform every 10 ms: the copy shown before is released.</summary>
+        [Fact]
+        public void ProgressFramesAreReleased()
+        {
+            Ui.Run(() =>
+            {
+                FrmBeat f = OpenBeat(1);
+                try
+                {
+                    var wave = Ui.Field<PictureBox>(f, "pictureBoxWaveform");
+                    var mp = Ui.Field<clsMCI>(f, "mp");
+                    WaitFor(() => mp.CurrentPositionEx > 1, 8000);
+                    Image frame = wave.Image;
+                    Assert.NotSame(Ui.Field<Bitmap>(f, "waveformBitmap"), frame);
+                    WaitFor(() => wave.Image != frame, 1000);
+                    Assert.NotSame(frame, wave.Image);
+                    Assert.ThrowsAny<ArgumentException>(() => frame.Width);   // disposed
+                }
+                finally
+                {
+                    f.Close();
+                    f.Dispose();
+                }
+            });
+        }
+
+        /// <summary>A held arrow key repeats its KeyDown until it is released: question 3 takes it as one rest answer.</summary>
+        [Fact]
+        public void HeldArrowKeyAnswersOneRest()
+        {
+            Ui.Run(() =>
+            {
+                FrmBeat f = OpenBeat(3);
+                try
+                {
+                    var mp = Ui.Field<clsMCI>(f, "mp");
+                    WaitFor(() => mp.CurrentPositionEx > 1, 8000);
+                    for (int i = 0; i < 3; i++) Ui.Call(f, "FrmBeat_KeyDown", f, new KeyEventArgs(Keys.Left));
+                    Ui.Call(f, "FrmBeat_KeyUp", f, new KeyEventArgs(Keys.Left));
+                    Assert.Equal("1/6", Ui.Field<LabelX>(f, "LBBeatCount").Text);
+                    Assert.Equal("1", Ui.Field<LabelX>(f, "LBBeatErrorCount").Text);   // no rest near second 1
+                }
+                finally
+                {
+                    f.Close();
+                    f.Dispose();
+                }
+            });
+        }
+
         /// <summary>
         /// Seed questions: 1 even beats 14..21 s, window 0.5, the n-th tap judged on beat n only;
         /// 2 beats 14,15,16,16.5,17,18,19,20, window 0.25, any beat counts, the matched beat's label turns green,

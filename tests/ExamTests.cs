@@ -243,6 +243,96 @@ namespace VIPyinji.Tests
             Assert.Equal(saved + ":" + mark, row);
         }
 
+        /// <summary>The exam's singing, beat and drag items score the mark the sheet gives them (seeded 0, here 10); the beat item once all its beats are tapped.</summary>
+        [Fact]
+        public void SingingBeatAndDragItemsScoreTheirMark()
+        {
+            string login = Accounts.New("e");
+            string scoreId = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(login) + ",1,0,'114.114.114.114',1");
+            BackEnd.Execute("update UserAnswer set TestMark=10 where UserScoreID=" + scoreId + " and TestOrder>4");
+            Ui.Run(() =>
+            {
+                Accounts.LogIn(login);
+                var form = new FrmExamEX(1, int.Parse(scoreId));
+                form.Show();
+                using (new Dialogs())
+                {
+                    for (int i = 0; i < 5; i++) Ui.Call(form, "BtnNext_Click");     // four choice questions left empty, the singing item
+                    for (int i = 0; i < Ui.Field<int>(form, "BeatNum"); i++)
+                    {
+                        Ui.Call(form, "FrmExamEX_KeyDown", form, new KeyEventArgs(Keys.Space));
+                        Ui.Call(form, "FrmExamEX_KeyUp", form, new KeyEventArgs(Keys.Space));
+                    }
+                    Ui.Call(form, "BtnNext_Click");
+                    Ui.Call(form, "BtnNext_Click");     // the drag item hands the sheet in
+                    Ui.Pump(200);
+                }
+            });
+            Assert.Equal(":0|:0|:0|:0|:10|:10|:10", Answers(scoreId));
+        }
+
+        /// <summary>A practice row that holds no choice question (RubricID NULL, shown as -1) clears the screen and Next passes it.</summary>
+        [Fact]
+        public void PracticeNextPassesARowWithoutAQuestion()
+        {
+            string login = Accounts.New("e");
+            string scoreId = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(login) + ",2,0,'114.114.114.114'");
+            BackEnd.Execute("update UserAnswer set RubricID=NULL where UserScoreID=" + scoreId + " and TestOrder=2");
+            string title = null;
+            int next = 0;
+            Ui.Run(() =>
+            {
+                Accounts.LogIn(login);
+                var form = new FrmExam(2, int.Parse(scoreId), 2, 0);
+                form.Show();
+                using (new Dialogs { Answer = DialogResult.OK })
+                {
+                    Answer(form, "A");
+                    title = Ui.Field<LabelX>(form, "LBTitle").Text;
+                    Ui.Call(form, "BtnNext_Click");
+                    next = Ui.Field<int>(form, "CerQuestionNO");
+                    form.Close();
+                }
+            });
+            Assert.Equal("", title);
+            Assert.Equal(3, next);
+        }
+
+        /// <summary>Closing a practice early while the server takes no writes: the failure is shown and the practice stays open, to be closed and saved later.</summary>
+        [Fact]
+        public void ClosingEarlyStaysOpenWhenTheSaveFails()
+        {
+            string login = Accounts.New("e");
+            string scoreId = BackEnd.Scalar("CreatePaperEX " + Accounts.Id(login) + ",2,0,'114.114.114.114'");
+            bool stayedOpen = false;
+            string message = null;
+            Ui.Run(() =>
+            {
+                Accounts.LogIn(login);
+                var form = new FrmExam(2, int.Parse(scoreId), 2, 0);
+                form.Show();
+                using (var dialogs = new Dialogs { Answer = DialogResult.OK })
+                {
+                    BackEnd.Execute("PRAGMA query_only = 1");
+                    try
+                    {
+                        form.Close();
+                        Ui.Pump(200);
+                    }
+                    finally
+                    {
+                        BackEnd.Execute("PRAGMA query_only = 0");
+                    }
+                    message = dialogs.Last;
+                    stayedOpen = !form.IsDisposed && form.Visible;
+                    if (stayedOpen) form.Close();
+                }
+            });
+            Assert.Equal("提交试卷保存失败！", message);
+            Assert.True(stayedOpen);
+            Assert.Equal("1", BackEnd.Scalar("select ExamState from UserScore where UserScoreID=" + scoreId));
+        }
+
         [Fact]
         public void ClosingAnExamEarlyAsksAndSaves()
         {
