@@ -215,6 +215,9 @@ namespace VIP音基
             if (dsMain.Tables[0].Rows[RecordNo-1]["RecordFlag"].ToString() == "1"){
             	this.RecordFlag = true;
             }
+            else {
+                this.RecordFlag = false;
+            }
             this.CerWavUrl = "";
             // A non-empty Wavurl is what later makes BtnSaveMP3_Click request automatic scoring.
             // The button text is set to match.
@@ -297,7 +300,8 @@ namespace VIP音基
             // 写入 WAV 文件
             waveFile.Write(e.Buffer, 0, e.BytesRecorded);
 
-            // 转换数据并保存到波形数据
+            // 转换数据并保存到波形数据（录音线程，与绘制互斥）
+            lock (audioData)
             for (int i = 0; i < e.BytesRecorded; i += 2)
             {
                 // The buffer holds 16-bit little-endian mono PCM, so every 2 bytes make one
@@ -435,7 +439,8 @@ namespace VIP音基
 
         private void PlayRecording()
         {
-            if (File.Exists(waveFileName))
+            // 上一次回放未结束时不再开始新的回放
+            if (File.Exists(waveFileName) && waveOut == null)
             {
                 // 初始化音频输出
                 waveOut = new WaveOutEvent();
@@ -476,6 +481,8 @@ namespace VIP音基
         {
             StopPlayback();
             mp.StopT();
+            // 停止录音并释放麦克风，录音文件随后在 OnRecordingStopped 中关闭
+            waveIn.Dispose();
         }
 
         private void comboBoxEx1_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -486,6 +493,10 @@ namespace VIP音基
 
         private void BtnPre_Click(object sender, System.EventArgs e)
         {
+            if (this.isRecording) {
+                MessageBox.Show("系统正在录音，请录音完成后再重新开始！","VIP音基",MessageBoxButtons.OK ,MessageBoxIcon.Warning);
+                return;
+            }
             this.timer1.Enabled = false;
             this.timer2.Enabled = false;
             this.timer3.Enabled = false;
@@ -612,7 +623,8 @@ namespace VIP音基
                 else
                 {
                 	VIPYINJI.DA.SqlServerDataBase   sqlda = new VIPYINJI.DA.SqlServerDataBase();
-                    if (sqlda.Insert("insert into [UserAudio] ([UserID],[McID],[Mp3Path],[WavPath],[Source])" +
+                    // MP3 上传失败（返回空路径）时不插入空路径的记录，提示保存失败
+                    if (MP3FilePathSvr != "" && sqlda.Insert("insert into [UserAudio] ([UserID],[McID],[Mp3Path],[WavPath],[Source])" +
                         "values('" + SqlText(VIPyinji.Pubvaraint.UserID) + "','" + this.CerMCID.ToString() + "','" + SqlText(MP3FilePathSvr) + "','" + SqlText(WAVFilePathSvr) + "','PCClient')", null))
                     {
                         MessageBox.Show("录音保存成功！", "保存", MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -679,13 +691,14 @@ namespace VIP音基
 
             var g = e.Graphics;
             g.Clear(Color.Black);
-            var pen = new Pen(Color.Green);
+            var pen = Pens.Green;
 
             int centerY = pictureBox1.Height / 2;
             float scaleY = centerY; // 波形振幅的缩放因子
 
             // 动态绘制最近 1000 个样本点
             int displayLength = Math.Min(1000, audioData.Count);
+            lock (audioData)
             for (int i = 0; i < displayLength; i++)
             {
                 float x = (float)i / displayLength * pictureBox1.Width;
@@ -700,7 +713,8 @@ namespace VIP音基
         // 清空波形数据
         private void ClearWaveform()
         {
-            audioData.Clear();
+            lock (audioData)
+                audioData.Clear();
             pictureBox1.Invalidate();
         }
 
@@ -731,7 +745,8 @@ namespace VIP音基
             if (isRecording)
             {
                 waveIn.StopRecording();
-                BtnSaveMP3.Enabled = true;
+                // 转换完成后由 OnRecordingStopped 启用保存
+                BtnSaveMP3.Enabled = false;
             }
         }
 

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
@@ -296,6 +297,7 @@ namespace VIPyinji.Tests
         [Theory]
         [InlineData("BtnNext_Click")]
         [InlineData("BtnRedo_Click")]
+        [InlineData("BtnPre_Click")]
         public void NavigationIsRefusedWhileRecording(string button)
         {
             string student = Accounts.New("s");
@@ -310,11 +312,14 @@ namespace VIPyinji.Tests
                 using (form)
                 using (var dialogs = new Dialogs())
                 {
+                    // Previous is offered from the second item on
+                    if (button == "BtnPre_Click") Ui.Call(form, "BtnNext_Click");
+                    int at = Ui.Field<int>(form, "CerQuestionNO");
                     Ui.Call(form, "btnRecord_Click");
                     Ui.Pump(300);
                     Ui.Call(form, button);
                     message = dialogs.Last;
-                    Assert.Equal(1, Ui.Field<int>(form, "CerQuestionNO"));
+                    Assert.Equal(at, Ui.Field<int>(form, "CerQuestionNO"));
                     Assert.True(Ui.Field<bool>(form, "isRecording"));
                     Ui.Call(form, "btnStopRecord_Click_1");
                     Until(() => Ui.Field<ButtonX>(form, "BtnPlayRecord").Enabled, 10000);
@@ -341,8 +346,11 @@ namespace VIPyinji.Tests
                 {
                     // mode 2 (模唱) lists the MCSCFlag 1 items; the second has no Wavurl
                     Assert.StartsWith("1,模唱一", Ui.Field<ComboBoxEx>(form, "comboBoxEx1").Items[0].ToString());
+                    Assert.True(Ui.Field<bool>(form, "RecordFlag"));
                     Ui.Call(form, "BtnNext_Click");
                     Assert.Contains("(4)", Ui.Field<LabelX>(form, "LBTitle").Text);
+                    // item 4 has no RecordFlag: its time-out leaves the microphone on
+                    Assert.False(Ui.Field<bool>(form, "RecordFlag"));
                     Assert.Equal("保存录音", Ui.Field<ButtonX>(form, "BtnSaveMP3").Text);
                     Record(form, 800);
                     Ui.Call(form, "BtnSaveMP3_Click");
@@ -356,6 +364,70 @@ namespace VIPyinji.Tests
             Assert.StartsWith("../upfile/audio/", r["Mp3Path"].ToString());
             Assert.Equal("", r["overall_score"].ToString());
             Assert.Equal("0", r["SignFlag"].ToString());
+        }
+
+        [Fact]
+        public void FailedUploadIsNotSaved()
+        {
+            string student = Accounts.New("s");
+            string server = Pubvaraint.ServerHttp;
+            var messages = new List<string>();
+            Ui.Run(() =>
+            {
+                AsProgram();
+                Pubvaraint.UserID = Accounts.Id(student);
+                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
+                var form = new FrmSCMC("模唱练习", 2);
+                form.Show();
+                using (form)
+                using (var dialogs = new Dialogs())
+                {
+                    Record(form, 800);
+                    // the web server cannot be reached for the uploads
+                    Pubvaraint.ServerHttp = "http://127.0.0.1:9";
+                    try { Ui.Call(form, "BtnSaveMP3_Click"); }
+                    finally { Pubvaraint.ServerHttp = server; }
+                    messages.AddRange(dialogs.Messages);
+                }
+            });
+            Assert.StartsWith("上传数据错误", messages[0]);
+            Assert.Equal("录音保存失败！", messages.Last());
+            Assert.Equal("0", BackEnd.Scalar("select count(*) from UserAudio where UserID=" + Accounts.Id(student)));
+        }
+
+        [Fact]
+        public void ReplayAndCloseReleaseTheAudio()
+        {
+            string wav = Path.Combine(Environment.CurrentDirectory, "recordvoice.wav");
+            Ui.Run(() =>
+            {
+                AsProgram();
+                Pubvaraint.UserID = Accounts.Id(Accounts.New("s"));
+                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
+                var form = new FrmSCMC("模唱练习", 2);
+                form.Show();
+                using (form)
+                using (new Dialogs())
+                {
+                    Record(form, 800);
+                    // play is clicked again before the first playback has ended
+                    Ui.Call(form, "BtnPlayRecord_Click");
+                    Ui.Pump(200);
+                    Ui.Call(form, "BtnPlayRecord_Click");
+                    Until(() => Ui.Field<IWavePlayer>(form, "waveOut") == null, 8000);
+                    Ui.Pump(500);
+                    // a second take opens the WAV only if no player still holds it; the window is closed during it
+                    Ui.Call(form, "btnRecord_Click");
+                    Ui.Pump(500);
+                    form.Close();
+                    Ui.Pump(500);
+                }
+            });
+            // the writer has finished the WAV and the microphone no longer feeds it
+            long length = new FileInfo(wav).Length;
+            using (var r = new WaveFileReader(wav)) Assert.True(r.TotalTime > TimeSpan.Zero);
+            Thread.Sleep(300);
+            Assert.Equal(length, new FileInfo(wav).Length);
         }
 
         [Fact]
