@@ -170,7 +170,8 @@ CREATE TABLE PaperQuestion (
 
 -- Extra items of an exam (CreatePaperEX with its fifth argument), after the choice questions.
 -- Exactly one of RubricID (Question), McID (Imitation), BeatID (Beat), SegID (SegLine) is set,
--- the others NULL. FrmExamEX scores only choice questions, so the others carry TestMark 0.
+-- the others NULL. FrmExamEX gives such an item its TestMark (a beat item once all its beats are
+-- tapped); the seed's choice questions make up the paper's 100 points, so its items carry TestMark 0.
 CREATE TABLE PaperPolicyEx (
     PolicyExID INT IDENTITY(1,1) PRIMARY KEY,
     PaperID INT NOT NULL,
