@@ -320,7 +320,7 @@ namespace VIP音基
             CerQuestionNO = RecordNo;
 
             // timer2 fires once after its 1 s interval. It starts playback and the 10 ms progress
-            // timer, then turns itself off.
+            // timer (without audio, the answer countdown), then turns itself off.
             this.timer2.Enabled = true;
 
             // 初始化时间轴面板
@@ -532,7 +532,9 @@ namespace VIP音基
                 return;
                
             }
-            
+            //无音频，直接开始答题计时
+            this.timer1.Enabled = true;
+            this.timer2.Enabled = false;
         }
         #endregion
         #region 按键事件

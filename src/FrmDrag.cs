@@ -354,13 +354,17 @@ namespace VIP音基
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            // Without audio this timer keeps ticking with no effect until ClearInfo stops it.
             if (CerMp3Url != "")
             {
                 vlc_player_.playUrl(CerMp3Url.Replace("../", ""), this.panelEx2.Handle);
                 // Disabling timer2 makes the audio start once per question load.
                 timer2.Enabled = false;
                 timer3.Enabled = true;
+            }
+            else
+            {//无音频，直接开始答题计时
+                timer1.Enabled = true;
+                timer2.Enabled = false;
             }
         }
 

@@ -236,8 +236,8 @@ namespace VIP音基
             this.CerMCID = int.Parse(dsMain.Tables[0].Rows[RecordNo - 1]["McID"].ToString());
             this.LBTitle .Text =  RecordNo.ToString() + ",(" + dsMain.Tables[0].Rows[RecordNo - 1]["McID"].ToString() + ")" + dsMain.Tables[0].Rows[RecordNo - 1]["QuestionTitle"].ToString();
             this.CerQuestionNO = RecordNo;
-            // timer2 ticks every second until a reference URL is set. It then starts playback and
-            // hands over to timer3.
+            // timer2 fires once. It starts playback and hands over to timer3, or without a reference
+            // URL starts the answer countdown.
             this.timer2.Enabled = true;
             this.ChangeFlag = true;
             return true;
@@ -373,6 +373,10 @@ namespace VIP音基
                 mp.play();
                 this.timer3.Enabled = true;
                 this.timer4.Enabled = true;
+                this.timer2.Enabled = false;
+            }
+            else {//无音频，直接开始答题计时
+                this.timer1.Enabled = true;
                 this.timer2.Enabled = false;
             }
         }
