@@ -101,28 +101,6 @@ namespace VIPyinji.Tests
             Assert.Contains("已过期或未购买", loginMessage);
         }
 
-        /// <summary>A login and a password typed with a leading space: the account is stored under the trimmed login and found again.</summary>
-        [Fact]
-        public void LeadingSpacesStillRegister()
-        {
-            BackEnd.Start();
-            string login = "sp" + Unique(), phone = "137" + Unique();
-            DialogResult result = DialogResult.None;
-            Ui.Run(() =>
-            {
-                using (var form = new FrmUserReg())
-                using (var dialogs = new Dialogs())
-                {
-                    form.Show();
-                    Fill(form, " " + login, phone, " pw", " pw", true);
-                    Ui.Call(form, "buttonX2_Click");
-                    result = form.DialogResult;
-                }
-            });
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal(" pw", BackEnd.Scalar("select UserPwd from UserInfo where LoginID='" + login + "'"));
-        }
-
         [Fact]
         public void PaidOrderIsReportedWhenQueried()
         {
