@@ -102,7 +102,7 @@ namespace VIP音基
 				for (int i = 0; i < Length; i++)
 				{
 					random.GetBytes(buffer);
-					stringBuilder.Append(constant[BitConverter.ToUInt32(buffer, 0) % 10u]);
+					stringBuilder.Append(constant[BitConverter.ToUInt32(buffer, 0) % 10]);
 				}
 			}
 			return stringBuilder.ToString();
@@ -140,9 +140,9 @@ namespace VIP音基
 				this.textBoxX4.Focus();
 				return;
 			}
-			WXWebservice.WXWebservice wXWebservice = new WXWebservice.WXWebservice();
-			string text = wXWebservice.SendOTSMSMsg(10, "{\"RegCode\":\"" + this.RandomValue1 + "\"}", this.textBoxX4.Text, "VIP音基", "SMS_33570329");
-			if (text.StartsWith("0^"))
+			WXWebservice.WXWebservice smsService = new WXWebservice.WXWebservice();
+			string sendResult = smsService.SendOTSMSMsg(10, "{\"RegCode\":\"" + this.RandomValue1 + "\"}", this.textBoxX4.Text, "VIP音基", "SMS_33570329");
+			if (sendResult.StartsWith("0^"))
 			{
 				MessageBox.Show("验证码发送成功，请短信输入验证码！", " 用户注册", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				this.textBoxX4.Enabled = false;
@@ -202,29 +202,23 @@ namespace VIP音基
 				this.textBoxX5.Focus();
 				return;
 			}
-			string strSql = string.Concat(new string[]
-			{
-				"Insert into UserInfo(LoginID,UserName,UserPwd,UserSex,Birthday,ForWardDay,AfterDay,DeptID,JobID,Telephone,CertType,CertNum,LoginIP,LoginNum,UserType,UserState,JudgeUser,JudgeTestType,RoleMenu,CreateUserID,CreateDate,Mp3Flag,RegTelno) Values ('",
-				FrmUserReg.SqlText(this.textBoxX1.Text.Trim()),
-				"','",
-				FrmUserReg.SqlText(this.textBoxX1.Text.Trim()),
-				"(客户端)','",
-				FrmUserReg.SqlText(this.textBoxX3.Text),
-				"','','','','','11','30','','','0','','','0','0','0','0','0','2',getdate(),'0','",
-				FrmUserReg.SqlText(this.RegTelNo),
-				"')"
-			});
+			string strSql = "Insert into UserInfo(LoginID,UserName,UserPwd,UserSex,Birthday,ForWardDay,AfterDay,DeptID,JobID,Telephone,CertType,CertNum,LoginIP,LoginNum,UserType,UserState,JudgeUser,JudgeTestType,RoleMenu,CreateUserID,CreateDate,Mp3Flag,RegTelno) Values ('"
+				+ FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "','"
+				+ FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "(客户端)','"
+				+ FrmUserReg.SqlText(this.textBoxX3.Text)
+				+ "','','','','','11','30','','','0','','','0','0','0','0','0','2',getdate(),'0','"
+				+ FrmUserReg.SqlText(this.RegTelNo) + "')";
 			if (sqlServerDataBase.Insert(strSql, null))
 			{
 				Pubvaraint.RegUserName = this.textBoxX1.Text;
 				Pubvaraint.RegUserPwd = this.textBoxX2.Text;
-				DataSet dataSet2 = sqlServerDataBase.Select("select *,CASE WHEN ([AfterDay]>GETDATE() AND UserState=1) OR ([AfterDay] IS NULL AND UserState=1) THEN 1 ELSE 0 END AS UseFlag_EX from VuserInfo where LoginID='" + FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "' and UserPwd='" + FrmUserReg.SqlText(this.textBoxX2.Text) + "'", null, null, null);
-				if (dataSet2.Tables[0].Rows.Count == 1)
+				DataSet userDataSet = sqlServerDataBase.Select("select *,CASE WHEN ([AfterDay]>GETDATE() AND UserState=1) OR ([AfterDay] IS NULL AND UserState=1) THEN 1 ELSE 0 END AS UseFlag_EX from VuserInfo where LoginID='" + FrmUserReg.SqlText(this.textBoxX1.Text.Trim()) + "' and UserPwd='" + FrmUserReg.SqlText(this.textBoxX2.Text) + "'", null, null, null);
+				if (userDataSet.Tables[0].Rows.Count == 1)
 				{
-					Pubvaraint.UserID = dataSet2.Tables[0].Rows[0]["UserID"].ToString();
-					Pubvaraint.UserName = dataSet2.Tables[0].Rows[0]["LoginID"].ToString();
-					Pubvaraint.UserTitle = dataSet2.Tables[0].Rows[0]["UserName"].ToString();
-					Pubvaraint.UserPassword = dataSet2.Tables[0].Rows[0]["UserPwd"].ToString();
+					Pubvaraint.UserID = userDataSet.Tables[0].Rows[0]["UserID"].ToString();
+					Pubvaraint.UserName = userDataSet.Tables[0].Rows[0]["LoginID"].ToString();
+					Pubvaraint.UserTitle = userDataSet.Tables[0].Rows[0]["UserName"].ToString();
+					Pubvaraint.UserPassword = userDataSet.Tables[0].Rows[0]["UserPwd"].ToString();
 					FrmUserOrder frmUserOrder = new FrmUserOrder();
 					frmUserOrder.ShowDialog();
 					frmUserOrder.Dispose();
