@@ -783,15 +783,13 @@ namespace VIP音基
 
                 foreach (var time in correctHitTimes)
                 {
-                    float start = (float)time;
-                    int startX = (int)((start- skipTime) / (totalTime- skipTime) * pictureBoxWaveform.Width);
+                    int startX = (int)((time- skipTime) / (totalTime- skipTime) * pictureBoxWaveform.Width);
                     g.DrawLine(correctPen, startX, 0, startX, pictureBoxWaveform.Height); // 从顶部绘制到底部
                 }
 
                 foreach (var time in incorrectHitTimes)
                 {
-                    float start = (float)time;
-                    int startX = (int)((start - skipTime) / (totalTime - skipTime) * pictureBoxWaveform.Width);
+                    int startX = (int)((time - skipTime) / (totalTime - skipTime) * pictureBoxWaveform.Width);
                     g.DrawLine(incorrectPen, startX, 0, startX, pictureBoxWaveform.Height); // 从顶部绘制到底部
                     
 
@@ -907,8 +905,7 @@ namespace VIP音基
             // 绘制敲击拍的时间刻度
             foreach (var time in BeatTime)
             {
-                float start = (float)time;
-                int startX = (int)((start - skipTime) / (totalTime - skipTime) * panelTimeAxis.Width);
+                int startX = (int)((time - skipTime) / (totalTime - skipTime) * panelTimeAxis.Width);
 
                 // 绘制绿色的垂直线来表示每个时间刻度
                 PictureBox marker = new PictureBox();
@@ -925,8 +922,7 @@ namespace VIP音基
             // 绘制休止符的时间刻度
             foreach (var time in RBeatTime)
             {
-                float start = (float)time;
-                int startX = (int)((start - skipTime) / (totalTime - skipTime) * panelTimeAxis.Width);
+                int startX = (int)((time - skipTime) / (totalTime - skipTime) * panelTimeAxis.Width);
 
                 // 绘制蓝色的垂直线来表示每个休止符的时间刻度
                 PictureBox marker = new PictureBox();

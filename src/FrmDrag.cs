@@ -84,11 +84,11 @@ namespace VIP音基
                 // again at (5,20) inside it.
                 c.Left = c.Left + e.X - p.X;
                 c.Top = c.Top + e.Y - p.Y;
-                if (c.Width < 10)
+                if (c.Width < MinWidth)
                 {
                     c.Width = MinWidth;
                 }
-                if (c.Height < 10)
+                if (c.Height < MinHeight)
                 {
                     c.Height = MinHeight;
                 }

@@ -121,8 +121,7 @@ namespace VIP音基
 
 
         private string WaterImg(string ImgUrl) {
-            string OutImg = ImgUrl;
-            return OutImg;
+            return ImgUrl;
         }
         /// <summary>
         /// RecordNo is 1-based and must lie in 1..row count. The Rows indexer throws outside that
@@ -394,9 +393,6 @@ namespace VIP音基
             if (this.NowAnserTime == this.AnserTime)
             {
                 this.timer1.Enabled = false;
-                if (this.NowAnserTime == this.AnserTime)
-                   
-                    this.timer1.Enabled = false; 
                 // RecordFlag decides whether running out of time also stops the microphone.
                 // Stopping it leads to OnRecordingStopped.
                 if (this.RecordFlag) 

@@ -437,7 +437,6 @@ namespace VIP音基
 			SqlServerDataBase SQLDB=new SqlServerDataBase();
 			DataSet ds=SQLDB.Select(cm,null,null,null);
 			int result=ds==null?-1:int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
-			int icount=ds==null?0:int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
 			switch(result)
 			{
 				case 0:
@@ -510,7 +509,6 @@ namespace VIP音基
 			SqlServerDataBase SQLDB=new SqlServerDataBase();
 			DataSet ds=SQLDB.Select(cm,null,null,null);
 			int result=ds==null?-1:int.Parse(ds.Tables[0].Rows[0]["UserScoreID"].ToString());
-			int icount=ds==null?0:int.Parse(ds.Tables[0].Rows[0]["RemTime"].ToString());
 			switch(result)
 			{
 				case 0:
