@@ -633,9 +633,9 @@ namespace VIP音基
 
         private void BtnJX_Click(object sender, EventArgs e)
         {
-            FrmParse newPanParse = new FrmParse(CerTestParse, CerTestParseImg, CerTestParseMp3);
-            newPanParse.ShowDialog();
-            newPanParse.Dispose();
+            FrmParse newFrmParse = new FrmParse(CerTestParse, CerTestParseImg, CerTestParseMp3);
+            newFrmParse.ShowDialog();
+            newFrmParse.Dispose();
         }
 
         private void timer1_Tick(object sender, EventArgs e)

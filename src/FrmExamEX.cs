@@ -1146,18 +1146,18 @@ namespace VIP音基
         /// </summary>
         private void MyMouseMove(object sender, MouseEventArgs e)
         {
-            Control abc = sender as Control;
+            Control c = sender as Control;
             if (e.Button == MouseButtons.Left)
             {
-                abc.Left = abc.Left + e.X - p.X;
-                abc.Top = abc.Top + e.Y - p.Y;
-                if (abc.Width < MinWidth)
+                c.Left = c.Left + e.X - p.X;
+                c.Top = c.Top + e.Y - p.Y;
+                if (c.Width < MinWidth)
                 {
-                    abc.Width = MinWidth;
+                    c.Width = MinWidth;
                 }
-                if (abc.Height < MinHeight)
+                if (c.Height < MinHeight)
                 {
-                    abc.Height = MinHeight;
+                    c.Height = MinHeight;
                 }
             }
         }

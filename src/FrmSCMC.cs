@@ -526,7 +526,7 @@ namespace VIP音基
         /// 上传文件到服务器端
         /// </summary>
         /// <returns>服务器端返回的文件路径</returns>
-        private string UploadWxImgFile(string FilePath) {
+        private string UploadAudioFile(string FilePath) {
             string Msg = "";       //用来储存返回信息
             // A copy with a time-stamped name is uploaded, e.g. 14:05:09.123 gives
             // "140509123.mp3". The copy is deleted whether the upload succeeds or fails.
@@ -559,10 +559,10 @@ namespace VIP音基
             // If the WAV is missing or its upload fails, WAVFilePathSvr stays empty and the row
             // stores an empty WavPath.
             if (File.Exists  (WAVFilePath )){
-            	WAVFilePathSvr = UploadWxImgFile(WAVFilePath);
+            	WAVFilePathSvr = UploadAudioFile(WAVFilePath);
             }
             if (File.Exists(MP3FilePath)) {//文件存在
-                string MP3FilePathSvr = UploadWxImgFile(MP3FilePath);
+                string MP3FilePathSvr = UploadAudioFile(MP3FilePath);
 
                 #region  上传文件
                 if (MP3FilePathSvr != "") {
@@ -601,9 +601,9 @@ namespace VIP音基
                                                  ",tempo_score=" + tempo.ToString() + ",timbre_score=" + Timbre.ToString() + ",overall_score=" + zonghe.ToString()+
                                                  ",SignFlag=1,SignTime=Getdate() WHERE AudioID=" + AudioID.ToString(), null))
                                 {
-                                    var fevdemo = new FrmSubmitAduio(AudioID);
-                                    fevdemo.ShowDialog();
-                                    fevdemo.Dispose();
+                                    var frmSubmitAduio = new FrmSubmitAduio(AudioID);
+                                    frmSubmitAduio.ShowDialog();
+                                    frmSubmitAduio.Dispose();
                                 }
                             }
                             catch (Exception ex)
