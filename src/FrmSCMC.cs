@@ -621,18 +621,8 @@ namespace VIP音基
                                                         
                 }
                 else
-                {
-                	VIPYINJI.DA.SqlServerDataBase   sqlda = new VIPYINJI.DA.SqlServerDataBase();
-                    // MP3 上传失败（返回空路径）时不插入空路径的记录，提示保存失败
-                    if (MP3FilePathSvr != "" && sqlda.Insert("insert into [UserAudio] ([UserID],[McID],[Mp3Path],[WavPath],[Source])" +
-                        "values('" + SqlText(VIPyinji.Pubvaraint.UserID) + "','" + this.CerMCID.ToString() + "','" + SqlText(MP3FilePathSvr) + "','" + SqlText(WAVFilePathSvr) + "','PCClient')", null))
-                    {
-                        MessageBox.Show("录音保存成功！", "保存", MessageBoxButtons.OK,MessageBoxIcon.Warning);
-                    }
-                    else {
-                    	                    	
-                        MessageBox.Show("录音保存失败！", "保存", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    }
+                {// MP3 上传失败（返回空路径）时不插入空路径的记录，提示保存失败
+                    MessageBox.Show("录音保存失败！", "保存", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 #endregion
             }
@@ -697,16 +687,18 @@ namespace VIP音基
             float scaleY = centerY; // 波形振幅的缩放因子
 
             // 动态绘制最近 1000 个样本点
-            int displayLength = Math.Min(1000, audioData.Count);
             lock (audioData)
-            for (int i = 0; i < displayLength; i++)
             {
-                float x = (float)i / displayLength * pictureBox1.Width;
-                // Each sample is drawn as a vertical line from the centre. Screen y grows
-                // downward, so positive samples are drawn below the centre. With the 38-pixel box,
-                // centreY is 19 and a sample of 0.5 reaches y = 28.5.
-                float y = audioData[audioData.Count - displayLength + i] * scaleY + centerY;
-                g.DrawLine(pen, x, centerY, x, y);
+                int displayLength = Math.Min(1000, audioData.Count);
+                for (int i = 0; i < displayLength; i++)
+                {
+                    float x = (float)i / displayLength * pictureBox1.Width;
+                    // Each sample is drawn as a vertical line from the centre. Screen y grows
+                    // downward, so positive samples are drawn below the centre. With the 38-pixel box,
+                    // centreY is 19 and a sample of 0.5 reaches y = 28.5.
+                    float y = audioData[audioData.Count - displayLength + i] * scaleY + centerY;
+                    g.DrawLine(pen, x, centerY, x, y);
+                }
             }
         }
 
@@ -745,8 +737,6 @@ namespace VIP音基
             if (isRecording)
             {
                 waveIn.StopRecording();
-                // 转换完成后由 OnRecordingStopped 启用保存
-                BtnSaveMP3.Enabled = false;
             }
         }
 
