@@ -426,9 +426,7 @@ namespace VIP音基
                     timer3.Enabled = false;
                     timer1.Enabled = true;//开始答题计时
                     // 恢复显示纯压力图，不绘制红色红线
-                    Image lastImage = pictureBoxWaveform.Image;
-                    pictureBoxWaveform.Image = tempBitmap;
-                    if (lastImage != null && lastImage != waveformBitmap) lastImage.Dispose();//释放上一帧，原压力图仍在用
+                    ShowWaveformFrame(tempBitmap);
                     return;
                 }
 
@@ -446,9 +444,15 @@ namespace VIP音基
                 DrawPermanentHitMarkers();
             }
 
+            ShowWaveformFrame(tempBitmap);
+        }
+
+        // 显示新的一帧并释放上一帧，原压力图仍在用
+        private void ShowWaveformFrame(Image frame)
+        {
             Image oldImage = pictureBoxWaveform.Image;
-            pictureBoxWaveform.Image = tempBitmap;
-            if (oldImage != null && oldImage != waveformBitmap) oldImage.Dispose();//释放上一帧，原压力图仍在用
+            pictureBoxWaveform.Image = frame;
+            if (oldImage != null && oldImage != waveformBitmap) oldImage.Dispose();
         }
         #endregion
         #endregion
@@ -800,9 +804,7 @@ namespace VIP音基
 
             // The displayed image is a copy, so later drawing into waveformBitmap changes the
             // screen only at the next assignment.
-            Image oldImage = pictureBoxWaveform.Image;
-            pictureBoxWaveform.Image = new Bitmap(waveformBitmap); // 刷新显示
-            if (oldImage != null && oldImage != waveformBitmap) oldImage.Dispose();//释放上一帧，原压力图仍在用
+            ShowWaveformFrame(new Bitmap(waveformBitmap)); // 刷新显示
         }
 
         #endregion
