@@ -25,11 +25,17 @@ namespace VIPyinji.Tests
         /// FrmSCMC finds lame.exe beside the running exe (Application.StartupPath, taken from the
         /// command line). Under dotnet test that is the test host's folder, so the command line is
         /// made to name VIPyinji.exe in the test output, where the build puts lame.exe beside it.
+        /// Opens the practice of `mode` (1 视唱, 2 模唱) for `student`, the microphone fed from `wav`.
         /// </summary>
-        private static void AsProgram()
+        private static FrmSCMC OpenSinging(string student, int mode, string wav)
         {
             mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VIPyinji.exe") });
             Assert.True(File.Exists(Path.Combine(Application.StartupPath, "lame.exe")));
+            Pubvaraint.UserID = Accounts.Id(student);
+            Environment.SetEnvironmentVariable("VIP_MIC_WAV", wav);
+            var form = new FrmSCMC(mode == 1 ? "视唱练习" : "模唱练习", mode);
+            form.Show();
+            return form;
         }
 
         private static string NewRecording(string student, int mcId)
@@ -117,12 +123,8 @@ namespace VIPyinji.Tests
             int greenPixels = 0;
             Ui.Run(() =>
             {
-                AsProgram();
-                Pubvaraint.UserID = Accounts.Id(student);
                 Pubvaraint.UserName = student;
-                Environment.SetEnvironmentVariable("VIP_MIC_WAV", wav);
-                var form = new FrmSCMC("视唱练习", 1);
-                form.Show();
+                var form = OpenSinging(student, 1, wav);
                 using (form)
                 using (var dialogs = new Dialogs(f =>
                 {
@@ -304,11 +306,7 @@ namespace VIPyinji.Tests
             string message = null;
             Ui.Run(() =>
             {
-                AsProgram();
-                Pubvaraint.UserID = Accounts.Id(student);
-                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
-                var form = new FrmSCMC("视唱练习", 1);
-                form.Show();
+                var form = OpenSinging(student, 1, ToneWav(1));
                 using (form)
                 using (var dialogs = new Dialogs())
                 {
@@ -336,11 +334,7 @@ namespace VIPyinji.Tests
             string message = null;
             Ui.Run(() =>
             {
-                AsProgram();
-                Pubvaraint.UserID = Accounts.Id(student);
-                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
-                var form = new FrmSCMC("模唱练习", 2);
-                form.Show();
+                var form = OpenSinging(student, 2, ToneWav(1));
                 using (form)
                 using (var dialogs = new Dialogs(f => { opened.Add(f); f.Close(); }))
                 {
@@ -374,11 +368,7 @@ namespace VIPyinji.Tests
             var messages = new List<string>();
             Ui.Run(() =>
             {
-                AsProgram();
-                Pubvaraint.UserID = Accounts.Id(student);
-                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
-                var form = new FrmSCMC("模唱练习", 2);
-                form.Show();
+                var form = OpenSinging(student, 2, ToneWav(1));
                 using (form)
                 using (var dialogs = new Dialogs())
                 {
@@ -401,11 +391,7 @@ namespace VIPyinji.Tests
             string wav = Path.Combine(Environment.CurrentDirectory, "recordvoice.wav");
             Ui.Run(() =>
             {
-                AsProgram();
-                Pubvaraint.UserID = Accounts.Id(Accounts.New("s"));
-                Environment.SetEnvironmentVariable("VIP_MIC_WAV", ToneWav(1));
-                var form = new FrmSCMC("模唱练习", 2);
-                form.Show();
+                var form = OpenSinging(Accounts.New("s"), 2, ToneWav(1));
                 using (form)
                 using (new Dialogs())
                 {
